@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using LuaInterface;
+using UnityEngine;
+
+// Tests share the engine stand-in's static state, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Lays out a fresh scene and runs a script as the game runs its own: written as Main.lua under
+/// SelneRo.Util.lua_path and started by LuaScriptMgr.Start(). Log holds what Debug.Log and Lua's
+/// print wrote since the last Reset.
+/// </summary>
+static class TestLua
+{
+    public static readonly List<string> Log = new List<string>();
+
+    static TestLua()
+    {
+        Application.logMessageReceived += (condition, stackTrace, type) => Log.Add(condition);
+    }
+
+    public static string Reset()
+    {
+        StandIn.Reset();
+        SelneRo.GameMgr.instance = null;
+        Log.Clear();
+        string dir = Path.Combine(Path.GetTempPath(), "selnero-tests", Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        SelneRo.Util.lua_path = dir + "/";
+        return dir;
+    }
+
+    public static LuaScriptMgr Run(string script, params (string name, object value)[] globals)
+    {
+        File.WriteAllText(SelneRo.Util.lua_path + "Main.lua", script);
+        LuaScriptMgr mgr = new LuaScriptMgr();
+        foreach (var (name, value) in globals)
+        {
+            LuaScriptMgr.PushObject(mgr.L, value);
+            KeraLua.Lua.FromIntPtr(mgr.L).SetGlobal(name);
+        }
+        mgr.Start();
+        return mgr;
+    }
+
+    public static bool Logged(string text)
+    {
+        return Log.Exists(line => line.Contains(text));
+    }
+}
