@@ -159,7 +159,7 @@ public class ScrollRectOptimize : MonoBehaviour {
 
                 // With both axes scrolling, an item is hidden only when it lies outside the margin
                 // on x and also on y.
-                if (xmax < scrollrect_ui_xmin - vertical_optimize_range * scrollrect_ui_width || xmin > scrollrect_ui_xmax + vertical_optimize_range * scrollrect_ui_width)
+                if (xmax < scrollrect_ui_xmin - horizontal_optimize_range * scrollrect_ui_width || xmin > scrollrect_ui_xmax + horizontal_optimize_range * scrollrect_ui_width)
                 {
 					if(ymax < scrollrect_ui_ymin - vertical_optimize_range * scrollrect_ui_height || ymin > scrollrect_ui_ymax + vertical_optimize_range * scrollrect_ui_height)
 					{
@@ -182,7 +182,7 @@ public class ScrollRectOptimize : MonoBehaviour {
                 Vector2 ui_pos = WorldToUIPos(tran.position);
                 float xmin = ui_pos.x + tran.rect.xMin;
                 float xmax = ui_pos.x + tran.rect.xMax;
-                if (xmax < scrollrect_ui_xmin - vertical_optimize_range * scrollrect_ui_width || xmin > scrollrect_ui_xmax + vertical_optimize_range * scrollrect_ui_width)
+                if (xmax < scrollrect_ui_xmin - horizontal_optimize_range * scrollrect_ui_width || xmin > scrollrect_ui_xmax + horizontal_optimize_range * scrollrect_ui_width)
                 {
 					SetChildrenActive(tran, false);
                 }

@@ -29,8 +29,60 @@ namespace SelneRo
 
         }
 
+        // A Lua Update running longer than this is taken as a dead loop.
+        const double dead_loop_ms = 3000;
+
+        // Kept here so the collector leaves the delegate the Lua state calls.
+        KeraLua.LuaHookFunction hook;
+
         public void StartWatchDeadLoop(LuaScriptMgr lua_mgr)
         {
+            L = lua_mgr.L;
+            hook = OnDeadLoopHook;
+            t = new Thread(WatchDeadLoop);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        // Runs on t until OnDestroy clears t or a newer watch replaces it. The stuck call is
+        // ended from inside Lua: the count hook set here runs on the game's thread.
+        void WatchDeadLoop()
+        {
+            double hooked_time = 0;
+            while (t == Thread.CurrentThread)
+            {
+                Thread.Sleep(100);
+                double start = in_lua_time;
+                if (start > 0 && start != hooked_time && Util.GetMillisecond() - start > dead_loop_ms)
+                {
+                    hooked_time = start;
+                    KeraLua.Lua.FromIntPtr(L).SetHook(hook, KeraLua.LuaHookMask.Count, 1);
+                }
+            }
+        }
+
+        void OnDeadLoopHook(IntPtr state, IntPtr ar)
+        {
+            KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(state);
+            lua.SetHook(null, 0, 0);
+            if (in_lua_time <= 0)
+            {
+                // The Update ended on its own before the hook ran.
+                return;
+            }
+
+            lua.GetInfo("nSl", ar);
+            KeraLua.LuaDebug info = KeraLua.LuaDebug.FromIntPtr(ar);
+            func_name = (info.Name ?? "?") + " (" + info.ShortSource + ":" + info.CurrentLine + ")";
+            string line = "dead loop in Lua function " + func_name;
+            if (!string.IsNullOrEmpty(debug_file))
+            {
+                System.IO.File.AppendAllText(debug_file, DateTime.Now + " " + line + "\n");
+            }
+            Debug.LogError(line);
+
+            lua.PushString(line);
+            lua.Error();
         }
 
         void OnDestroy()
@@ -38,7 +90,7 @@ namespace SelneRo
             if (t != null)
             {
                 // Abort is only reached when a thread was assigned; t stays null otherwise.
-                t.Abort();
+                t = null;
             }
         }
     }

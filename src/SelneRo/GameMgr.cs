@@ -5,7 +5,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using LuaInterface;
-using BestHTTP;
 using UnityEngine.Audio;
 using UnityEngine.UI;
 
@@ -136,6 +135,7 @@ namespace SelneRo {
             move_mgr = gameObject.AddComponent<MoveMgr>();
             anim_mgr = gameObject.AddComponent<AnimMgr>();
             listener_mgr = gameObject.AddComponent<ListenerMgr>();
+            debug_mgr = gameObject.AddComponent<DebugMgr>();
             iap = new IAP();
 
             stream_path = Application.streamingAssetsPath;

@@ -1,4 +1,5 @@
 using System;
+using System.Numerics;
 namespace SelneRo 
 {
 	/// <summary>
@@ -155,7 +156,7 @@ namespace SelneRo
 			for(int i=0; i<array1.Length; ++i)
 			{
 				real[i] = array1[i] * array2_real[i];
-				img[i] = (array1[i] * array2_img[i]) + (array2_img[i] * array1[i]);
+				img[i] = (array1[i] * array2_img[i]);
 			}	
 			ComplexArray ret = new ComplexArray(real, img);
 			return ret;

@@ -66,6 +66,14 @@ namespace SelneRo
 
             try 
             {
+                // 16000 Hz, 20 ms frames, 50 % overlap; the first 5 frames are noise, threshold 3 dB,
+                // exponent 2, floor 0.002, g 0.9.
+                double[] input = ReadData();
+                double[] output = ReduceNoise(input, 16000, input.Length, 5, 20, 50, 3, 2, 0.002, 0.9);
+                foreach (double sample in output)
+                {
+                    writer.WriteLine(sample);
+                }
                 writer.Close();
                 Console.ReadLine();
             }
@@ -121,9 +129,8 @@ namespace SelneRo
             double a = 0;
             if (-5.0 <= SNR && SNR <= 20.0)
             {
-                // Falls from 4.5 at -5 dB to 2 at 20 dB inside the range, but jumps to 4 below and
-                // 1 above.
-                a = 4 - SNR * 2 / 20.0;
+                // Falls linearly from 3.5 at -5 dB to 1 at 20 dB, clamped to 4 below and 1 above.
+                a = 3 - SNR * 2 / 20.0;
             }
             else
             {
@@ -254,13 +261,14 @@ namespace SelneRo
                 // Bins that fell below the spectral floor beta*noise are replaced by that floor,
                 // so no bin goes negative before taking the root.
                 int[] z_mb = find_index(diffw);
-                // k advances only inside this branch, so a frame with no bins below the floor
-                // repeats the same start position on the next pass.
+                // Only the floor replacement is inside this branch; every frame goes on to the
+                // output and k advances by one hop.
                 if (z_mb.Length > 0)
                 {
                     var ret = MathUtil.get_array_by_indexs(noise_mu_n, z_mb);
                     double[] sub_speech_z_mb = MathUtil.array_multi(MathUtil.array_power(ret, expnt_BS), beta_BS);
                     MathUtil.array_indexs_change(sub_speech, sub_speech_z_mb, z_mb);
+                }
 
 
                     // Low SNR frames are treated as noise and blended into the estimate, weighted
@@ -311,7 +319,6 @@ namespace SelneRo
 
 
                     k = k + len_n;
-                }
             }
              var xxx = MathUtil.array_multi(x_outl, win_gain);
             return xxx;
