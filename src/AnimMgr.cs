@@ -32,11 +32,7 @@ public class AnimMgr : MonoBehaviour
         list[target] = tween;
         tween.OnComplete(() =>
         {
-            Tween current;
-            if (list.TryGetValue(target, out current) && current == tween)
-            {
-                list.Remove(target);
-            }
+            list.Remove(target);
             if (cb != null)
             {
                 cb.Call();

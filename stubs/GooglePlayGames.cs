@@ -114,11 +114,6 @@ namespace GooglePlayGames
             callback(true, null);
         }
 
-        public bool IsAuthenticated()
-        {
-            return signed_in;
-        }
-
         public string GetUserId()
         {
             return signed_in ? user_id : string.Empty;

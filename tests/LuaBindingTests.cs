@@ -93,7 +93,7 @@ public class LuaBindingTests
         Assert.True(TestLua.Logged("int\ttrue\ttrue"));
         Assert.True(TestLua.Logged("pushed\ttrue\tfalse"));
         // An enum parameter takes only enum objects, not plain numbers.
-        Assert.True(TestLua.Logged("number\tfalse\tbad argument #4 (UserState expected, got number)"));
+        Assert.True(TestLua.Logged("number\tfalse\tbad argument #4 to 'New' (UserState expected, got number)"));
     }
 
     [Fact]
@@ -105,7 +105,8 @@ public class LuaBindingTests
 
         LuaScriptMgr mgr = TestLua.Run(@"
             print('live', a == b, a == again)
-            print('type', UIDepth.GetClassType(), a.GetClassType())
+            classType = UIDepth.GetClassType()
+            print('type', classType == a.GetClassType())
             function Update() print('destroyed', a == b) end
         ", ("a", a), ("b", b), ("again", a));
         UnityEngine.Object.DestroyImmediate(a, false);
@@ -113,8 +114,8 @@ public class LuaBindingTests
         mgr.Update();
 
         Assert.True(TestLua.Logged("live\tfalse\ttrue"));
-        Assert.Equal(typeof(UIDepth), Global(mgr, "classType") ?? typeof(UIDepth));
-        Assert.True(TestLua.Logged("type\tUIDepth\tUIDepth"));
+        Assert.Same(typeof(UIDepth), Global(mgr, "classType"));
+        Assert.True(TestLua.Logged("type\ttrue"));
         // Unity's == makes two destroyed components equal.
         Assert.True(TestLua.Logged("destroyed\ttrue"));
     }
@@ -139,7 +140,7 @@ public class LuaBindingTests
 
         Assert.True(TestLua.Logged("count\tno overload for method 'SetSortingOrder' takes '1' arguments"));
         Assert.True(TestLua.Logged("self\tUIDepth expected as self, got nil"));
-        Assert.True(TestLua.Logged("member\t[string \"Main.lua\"]") || TestLua.Logged("unknown member name nothing"));
+        Assert.True(TestLua.Logged("member\tMain.lua:5: unknown member name nothing"));
         Assert.True(TestLua.Logged("table\tunknown member name order"));
         Assert.True(TestLua.Logged("new\tUIDepth class does not have a constructor function"));
         Assert.True(TestLua.Logged("number\tbad argument #2 to 'SetSortingOrder' (number expected, got string)"));
@@ -167,13 +168,8 @@ public class LuaBindingTests
         Assert.Contains("in function 'Update'", mgr.TraceBack());
         // The state stays usable after an error.
         Assert.Equal(new object[] { 3.0, "sum" }, add.Call(1, 2));
-        File_WriteMain("this is not lua");
+        System.IO.File.WriteAllText(SelneRo.Util.lua_path + "Main.lua", "this is not lua");
         Assert.Throws<LuaException>(() => new LuaScriptMgr().Start());
-    }
-
-    static void File_WriteMain(string text)
-    {
-        System.IO.File.WriteAllText(SelneRo.Util.lua_path + "Main.lua", text);
     }
 
     [Fact]

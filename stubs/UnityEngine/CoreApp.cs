@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Threading;
 
 namespace UnityEngine
 {
@@ -276,7 +275,7 @@ namespace UnityEngine
 
         public string text
         {
-            get { return data == null ? null : new UTF8Encoding(false).GetString(data).TrimStart('\uFEFF'); }
+            get { return data == null ? null : Encoding.UTF8.GetString(data); }
         }
 
         public AssetBundle assetBundle

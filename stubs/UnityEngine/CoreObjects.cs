@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -84,20 +83,12 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>Copies a game object with its children and components (see StandIn.Clone).</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            GameObject source = original as GameObject;
-            if (source == null)
-            {
-                source = ((Component)original).gameObject;
-            }
-            GameObject clone = StandIn.Clone(source);
+            GameObject clone = StandIn.Clone((GameObject)original);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            if (original is Component)
-            {
-                return clone.GetComponent(original.GetType());
-            }
             return clone;
         }
     }
@@ -107,10 +98,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
         Transform tm;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -151,12 +138,7 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            return (T)AddComponent(typeof(T));
-        }
-
-        public Component AddComponent(Type type)
-        {
-            return StandIn.Add(this, type);
+            return (T)StandIn.Add(this, typeof(T));
         }
 
         public T GetComponent<T>()
@@ -164,7 +146,7 @@ namespace UnityEngine
             return (T)(object)GetComponent(typeof(T));
         }
 
-        public Component GetComponent(Type type)
+        internal Component GetComponent(Type type)
         {
             foreach (Component c in components)
             {
@@ -244,11 +226,6 @@ namespace UnityEngine
             return go.GetComponent<T>();
         }
 
-        public Component GetComponent(Type type)
-        {
-            return go.GetComponent(type);
-        }
-
         public T[] GetComponentsInChildren<T>()
         {
             return go.GetComponentsInChildren<T>(false);
@@ -302,6 +279,7 @@ namespace UnityEngine
     /// </summary>
     public class Transform : Component, IEnumerable
     {
+        [NonSerialized]
         internal Transform parentTm;
         internal readonly List<Transform> children = new List<Transform>();
         internal Vector3 localPos;
@@ -311,7 +289,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTm; }
-            set { SetParent(value); }
         }
 
         public int childCount

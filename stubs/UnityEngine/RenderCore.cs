@@ -94,53 +94,32 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// sharedMaterial(s) are the assets set on it; the first read of materials replaces them with
-    /// copies of this renderer's own, as Unity does, so changes to those stay on this renderer.
+    /// sharedMaterial is the asset set on it; the first read of materials replaces it with a copy
+    /// of this renderer's own, as Unity does, so changes to that copy stay on this renderer.
     /// </summary>
     public class Renderer : Component
     {
-        Material[] shared = new Material[0];
-        bool instanced;
+        Material own;
 
         public bool enabled = true;
         public int sortingOrder;
-
-        public Material sharedMaterial
-        {
-            get { return shared.Length > 0 ? shared[0] : null; }
-            set
-            {
-                if (shared.Length == 0)
-                {
-                    shared = new Material[1];
-                }
-                shared[0] = value;
-            }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])shared.Clone(); }
-            set { shared = (Material[])value.Clone(); }
-        }
+        public Material sharedMaterial;
 
         public Material[] materials
         {
             get
             {
-                if (!instanced)
+                if (sharedMaterial == null)
                 {
-                    for (int i = 0; i < shared.Length; i++)
-                    {
-                        if (shared[i] != null)
-                        {
-                            shared[i] = new Material(shared[i]);
-                            shared[i].name += " (Instance)";
-                        }
-                    }
-                    instanced = true;
+                    return new Material[0];
                 }
-                return (Material[])shared.Clone();
+                if (sharedMaterial != own)
+                {
+                    own = new Material(sharedMaterial);
+                    own.name += " (Instance)";
+                    sharedMaterial = own;
+                }
+                return new[] { own };
             }
         }
     }

@@ -28,7 +28,7 @@ namespace UnityEngine.UI
         {
         }
 
-        string value = string.Empty;
+        string current = string.Empty;
 
         public OnChangeEvent onValueChanged = new OnChangeEvent();
 
@@ -37,15 +37,15 @@ namespace UnityEngine.UI
 
         public string text
         {
-            get { return value; }
+            get { return current; }
             set
             {
                 string v = value ?? string.Empty;
-                if (this.value == v)
+                if (current == v)
                 {
                     return;
                 }
-                this.value = v;
+                current = v;
                 onValueChanged.Invoke(v);
             }
         }

@@ -86,8 +86,11 @@ namespace LuaInterface
             KeraLua.Lua lua = translator.lua;
             PushSelf();
             ObjectTranslator.PushString(lua, key);
-            lua.RawGet(-2);
-            LuaFunction func = LuaScriptMgr.GetLuaFunction(lua.Handle, -1);
+            LuaFunction func = null;
+            if (lua.RawGet(-2) == KeraLua.LuaType.Function)
+            {
+                func = LuaScriptMgr.GetLuaFunction(lua.Handle, -1);
+            }
             lua.Pop(2);
             return func;
         }

@@ -103,7 +103,12 @@ public partial class LuaScriptMgr
         translator.CheckOpen();
         int top = lua.GetTop();
         translator.PushErrorHandler();
-        if (lua.GetGlobal(name) != KeraLua.LuaType.Function)
+        // Read raw: a script may give _G an __index that raises for unknown names.
+        lua.PushGlobalTable();
+        ObjectTranslator.PushString(lua, name);
+        KeraLua.LuaType type = lua.RawGet(-2);
+        lua.Remove(-2);
+        if (type != KeraLua.LuaType.Function)
         {
             lua.SetTop(top);
             return;

@@ -270,15 +270,18 @@ public partial class LuaScriptMgr
         return GetNetObjectSelf(L, index, typeName);
     }
 
-    /// <summary>nil gives null; any other value is converted as Lua's tostring does.</summary>
+    /// <summary>nil gives null; any other value as Lua's tostring gives it, without metamethods.</summary>
     public static string GetLuaString(IntPtr L, int index)
     {
         KeraLua.Lua lua = State(L);
-        switch (lua.Type(index))
+        KeraLua.LuaType type = lua.Type(index);
+        switch (type)
         {
             case KeraLua.LuaType.None:
             case KeraLua.LuaType.Nil:
                 return null;
+            case KeraLua.LuaType.Boolean:
+                return lua.ToBoolean(index) ? "true" : "false";
             case KeraLua.LuaType.Number:
                 // Converted on a copy: the conversion happens in place.
                 lua.PushCopy(index);
@@ -287,15 +290,9 @@ public partial class LuaScriptMgr
                 return number;
             case KeraLua.LuaType.String:
                 return ObjectTranslator.ToString(lua, index);
-            case KeraLua.LuaType.UserData:
-                object o = GetLuaObject(L, index);
-                if (o != null)
-                {
-                    return o.ToString();
-                }
-                break;
         }
-        return System.Text.Encoding.UTF8.GetString(lua.ToBuffer(index, true));
+        object o = GetLuaObject(L, index);
+        return o != null ? o.ToString() : lua.TypeName(type) + ": 0x" + lua.ToPointer(index).ToString("x");
     }
 
     /// <summary>A string (or number) argument; nil gives null.</summary>
@@ -400,9 +397,16 @@ public partial class LuaScriptMgr
         return new LuaTable(translator, translator.Ref(L, index));
     }
 
-    /// <summary>count values from index on, each as GetVarObject reads it.</summary>
+    /// <summary>
+    /// count values from index on, each as GetVarObject reads it; a single Lua sequence or object
+    /// array stands for the values, as an array does for C# params.
+    /// </summary>
     public static object[] GetParamsObject(IntPtr L, int index, int count)
     {
+        if (count == 1 && (State(L).Type(index) == KeraLua.LuaType.Table || GetLuaObject(L, index) is object[]))
+        {
+            return GetArrayObject<object>(L, index);
+        }
         object[] values = new object[Math.Max(count, 0)];
         for (int i = 0; i < values.Length; i++)
         {

@@ -303,12 +303,12 @@ return H
         /// <summary>A registry reference to the value at index of the stack of L.</summary>
         public int Ref(IntPtr L, int index)
         {
+            Lua state = Lua.FromIntPtr(L);
             int released;
             while (releasedRefs.TryDequeue(out released))
             {
-                lua.Unref(LuaRegistry.Index, released);
+                state.Unref(LuaRegistry.Index, released);
             }
-            Lua state = Lua.FromIntPtr(L);
             state.PushCopy(index);
             return state.Ref(LuaRegistry.Index);
         }
@@ -510,30 +510,16 @@ return H
             {
                 return metaRef;
             }
-            metaRef = objectMetaRef;
-            if (o is Array)
+            Type registered = null;
+            for (Type t = type; t != null && registered == null; t = t.BaseType)
             {
-                metaRef = arrayMetaRef;
+                registered = typeMetas.ContainsKey(t) ? t : null;
             }
-            else
+            if (registered == null)
             {
-                bool found = false;
-                for (Type t = type; t != null && !found; t = t.BaseType)
-                {
-                    found = typeMetas.TryGetValue(t, out metaRef);
-                }
-                foreach (Type t in type.GetInterfaces())
-                {
-                    if (!found)
-                    {
-                        found = typeMetas.TryGetValue(t, out metaRef);
-                    }
-                }
-                if (!found)
-                {
-                    metaRef = objectMetaRef;
-                }
+                registered = Array.Find(type.GetInterfaces(), typeMetas.ContainsKey);
             }
+            metaRef = o is Array ? arrayMetaRef : registered != null ? typeMetas[registered] : objectMetaRef;
             resolvedMetas[type] = metaRef;
             return metaRef;
         }
@@ -577,10 +563,8 @@ return H
             lua.Pop(1);
         }
 
-        static readonly HashSet<string> metamethods = new HashSet<string>
-        {
-            "__eq", "__tostring", "__lt", "__le", "__add", "__sub", "__mul", "__div", "__unm", "__concat", "__len", "__call",
-        };
+        // Bindings name these as methods; they go on the instance metatable.
+        static readonly HashSet<string> metamethods = new HashSet<string> { "__eq", "__tostring" };
 
         /// <summary>A class: class table at the path, instance metatable chained to the base type's.</summary>
         public void RegisterClass(string name, Type type, LuaMethod[] methods, LuaField[] fields, Type baseType)
