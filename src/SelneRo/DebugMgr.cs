@@ -7,7 +7,7 @@ using SelneRo;
 namespace SelneRo
 {
     /// <summary>
-    /// Holds a watch thread; OnDestroy aborts it so it does not outlive the component.
+    /// Holds a watch thread; OnDestroy stops it so it does not outlive the component.
     /// </summary>
     public class DebugMgr : MonoBehaviour
     {
@@ -81,15 +81,18 @@ namespace SelneRo
             }
             Debug.LogError(line);
 
+            // Lua's own hook raises the error, so no C# frame lies between it and the pcall that
+            // catches it.
+            lua.LoadString("local msg = ... debug.sethook(function() debug.sethook() error(msg, 0) end, '', 1)");
             lua.PushString(line);
-            lua.Error();
+            lua.PCall(1, 0, 0);
         }
 
         void OnDestroy()
         {
             if (t != null)
             {
-                // Abort is only reached when a thread was assigned; t stays null otherwise.
+                // The watch loop ends once t no longer points to its thread.
                 t = null;
             }
         }

@@ -78,7 +78,9 @@ function H.class(cls, get, set)
         end,
         __newindex = function(t, k, v)
             local f = set[k]
-            if f then f(t, k, v) else rawset(t, k, v) end
+            if f then f(t, k, v)
+            elseif get[k] then error('member ' .. tostring(k) .. ' is read-only', 2)
+            else rawset(t, k, v) end
         end,
         __call = function(t, ...) return t.New(...) end,
     })
