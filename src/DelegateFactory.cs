@@ -1,7 +1,6 @@
 using System;
 using LuaInterface;
 using UnityEngine;
-using UnityEngine.EventSystems;
 
 /// <summary>
 /// Makes C# delegates that call a Lua function with the delegate's arguments; DelegateFactoryWrap

@@ -70,7 +70,7 @@ namespace DG.Tweening
     /// <summary>
     /// A tween runs from 0 to duration; apply sets the target for an eased position between 0 and 1.
     /// </summary>
-    public abstract class Tween
+    public class Tween
     {
         internal bool active = true;
         internal float duration;
@@ -134,8 +134,9 @@ namespace DG.Tweening
             }
         }
 
-        internal static T Run<T>(T t, float duration, Action<float> apply) where T : Tween
+        internal static Tween Run(float duration, Action<float> apply)
         {
+            Tween t = new Tween();
             t.duration = duration;
             t.apply = apply;
             DOTweenComponent.Add(t);
@@ -143,23 +144,15 @@ namespace DG.Tweening
         }
     }
 
-    public class Tweener : Tween
-    {
-    }
-
-    public class Sequence : Tween
-    {
-    }
-
     public static class TweenSettingsExtensions
     {
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        public static Tween SetEase(this Tween t, Ease ease)
         {
             t.ease = ease;
             return t;
         }
 
-        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
+        public static Tween OnComplete(this Tween t, TweenCallback action)
         {
             t.onComplete = action;
             return t;
@@ -168,44 +161,38 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        public static Tweener To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        public static Tween To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
             float start = getter();
-            return Tween.Run(new Tweener(), duration, t => setter(start + (endValue - start) * t));
+            return Tween.Run(duration, t => setter(TweenMath.Lerp(start, endValue, t)));
         }
     }
 
     public static class ShortcutExtensions
     {
-        public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 start = target.position;
-            return Tween.Run(new Tweener(), duration, t => target.position = TweenMath.Lerp(start, endValue, t));
+            return Tween.Run(duration, t => target.position = TweenMath.Lerp(start, endValue, t));
         }
 
         /// <summary>
         /// Moves to endValue in the parent's space (taken where the parent is when the tween starts).
         /// </summary>
-        public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOLocalMove(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 start = target.position;
-            Vector3 end = endValue;
-            Transform parent = target.parent;
-            if (parent != null)
-            {
-                Vector3 s = parent.lossyScale;
-                end = parent.position + parent.rotation * new Vector3(s.x * end.x, s.y * end.y, s.z * end.z);
-            }
-            return Tween.Run(new Tweener(), duration, t => target.position = TweenMath.Lerp(start, end, t));
+            Vector3 end = target.parent != null ? target.parent.TransformPoint(endValue) : endValue;
+            return Tween.Run(duration, t => target.position = TweenMath.Lerp(start, end, t));
         }
 
         /// <summary>
         /// Moves to endValue while numJumps arcs of jumpPower height lift the y position.
         /// </summary>
-        public static Sequence DOJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping = false)
+        public static Tween DOJump(this Transform target, Vector3 endValue, float jumpPower, int numJumps, float duration, bool snapping)
         {
             Vector3 start = target.position;
-            return Tween.Run(new Sequence(), duration, t =>
+            return Tween.Run(duration, t =>
             {
                 Vector3 pos = TweenMath.Lerp(start, endValue, t);
                 float f = t * numJumps % 1f;
@@ -223,7 +210,7 @@ namespace DG.Tweening
         /// Catmull-Rom curve of resolution steps per segment. The path mode only orients, which the
         /// game does not ask for.
         /// </summary>
-        public static Tweener DOPath(this Transform target, Vector3[] path, float duration, PathType pathType = PathType.Linear, PathMode pathMode = PathMode.Full3D, int resolution = 10)
+        public static Tween DOPath(this Transform target, Vector3[] path, float duration, PathType pathType, PathMode pathMode, int resolution)
         {
             List<Vector3> points = new List<Vector3>();
             points.Add(target.position);
@@ -253,7 +240,7 @@ namespace DG.Tweening
             {
                 lengths[i] = lengths[i - 1] + TweenMath.Distance(line[i - 1], line[i]);
             }
-            return Tween.Run(new Tweener(), duration, t =>
+            return Tween.Run(duration, t =>
             {
                 float d = lengths[line.Count - 1] * t;
                 int i = 1;
@@ -266,20 +253,20 @@ namespace DG.Tweening
             });
         }
 
-        public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+        public static Tween DOScale(this Transform target, Vector3 endValue, float duration)
         {
             Vector3 start = target.localScale;
-            return Tween.Run(new Tweener(), duration, t => target.localScale = TweenMath.Lerp(start, endValue, t));
+            return Tween.Run(duration, t => target.localScale = TweenMath.Lerp(start, endValue, t));
         }
 
         /// <summary>
         /// Swings the scale by punch vibrato half-times, fading out and back to where it was;
         /// elasticity scales the swings below the start.
         /// </summary>
-        public static Tweener DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato = 10, float elasticity = 1f)
+        public static Tween DOPunchScale(this Transform target, Vector3 punch, float duration, int vibrato, float elasticity)
         {
             Vector3 start = target.localScale;
-            return Tween.Run(new Tweener(), duration, t =>
+            return Tween.Run(duration, t =>
             {
                 float wave = MathF.Sin(t * vibrato * MathF.PI);
                 if (wave < 0f)
@@ -290,23 +277,23 @@ namespace DG.Tweening
             });
         }
 
-        public static Tweener DORotateQuaternion(this Transform target, Quaternion endValue, float duration)
+        public static Tween DORotateQuaternion(this Transform target, Quaternion endValue, float duration)
         {
             Quaternion start = target.rotation;
-            return Tween.Run(new Tweener(), duration, t => target.rotation = TweenMath.Slerp(start, endValue, t));
+            return Tween.Run(duration, t => target.rotation = TweenMath.Slerp(start, endValue, t));
         }
 
         /// <summary>
         /// Fast turns the shortest way to the Euler angles, FastBeyond360 turns through every angle
         /// between, the AxisAdd modes add endValue to the rotation about world or local axes.
         /// </summary>
-        public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        public static Tween DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
         {
             Quaternion start = target.rotation;
             Vector3 startEuler = TweenMath.ToEuler(start);
             Quaternion end = TweenMath.Euler(endValue);
             Vector3 none = new Vector3(0f, 0f, 0f);
-            return Tween.Run(new Tweener(), duration, t =>
+            return Tween.Run(duration, t =>
             {
                 switch (mode)
                 {
@@ -332,16 +319,10 @@ namespace DG.Tweening
     /// </summary>
     public static class ShortcutExtensions46
     {
-        public static Tweener DOColor(this Image target, Color endValue, float duration)
+        public static Tween DOColor(this Graphic target, Color endValue, float duration)
         {
             Color start = target.color;
-            return Tween.Run(new Tweener(), duration, t => target.color = TweenMath.Lerp(start, endValue, t));
-        }
-
-        public static Tweener DOColor(this Text target, Color endValue, float duration)
-        {
-            Color start = target.color;
-            return Tween.Run(new Tweener(), duration, t => target.color = TweenMath.Lerp(start, endValue, t));
+            return Tween.Run(duration, t => target.color = TweenMath.Lerp(start, endValue, t));
         }
     }
 

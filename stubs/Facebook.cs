@@ -1,4 +1,4 @@
-// Stand-in for the Facebook SDK for Unity (Facebook.Unity): Init succeeds locally and keeps the app id.
+// Stand-in for the Facebook SDK for Unity (Facebook.Unity): Init succeeds locally.
 namespace Facebook.Unity
 {
     public delegate void InitDelegate();
@@ -9,13 +9,10 @@ namespace Facebook.Unity
     {
         public static bool IsInitialized { get; private set; }
 
-        public static string AppId { get; private set; }
-
         public static void Init(string appId, string clientToken, bool cookie, bool logging, bool status, bool xfbml,
             bool frictionlessRequests, string authResponse, string javascriptSDKLocale, HideUnityDelegate onHideUnity,
             InitDelegate onInitComplete)
         {
-            AppId = appId;
             IsInitialized = true;
             if (onInitComplete != null)
             {

@@ -7,14 +7,14 @@ using UnityEngine.SocialPlatforms.Impl;
 
 namespace GooglePlayGames.BasicApi
 {
-    public enum LeaderboardStart { TopScores = 1, PlayerCentered = 2 }
+    public enum LeaderboardStart { TopScores = 1 }
 
-    public enum LeaderboardCollection { Public = 1, Social = 2 }
+    public enum LeaderboardCollection { Public = 1 }
 
-    public enum LeaderboardTimeSpan { Daily = 1, Weekly = 2, AllTime = 3 }
+    public enum LeaderboardTimeSpan { AllTime = 3 }
 
     /// <summary>Where the pop-ups show, as Android's Gravity values.</summary>
-    public enum Gravity { CENTER_HORIZONTAL = 1, LEFT = 3, RIGHT = 5, TOP = 48, BOTTOM = 80 }
+    public enum Gravity { TOP = 48 }
 
     public enum CommonStatusCodes { Success = 0, SignInRequired = 4 }
 
@@ -39,15 +39,11 @@ namespace GooglePlayGames.BasicApi
     public class ScorePageToken
     {
         internal readonly string leaderboardId;
-        internal readonly LeaderboardCollection collection;
-        internal readonly LeaderboardTimeSpan timeSpan;
         internal readonly int index;
 
-        internal ScorePageToken(string leaderboardId, LeaderboardCollection collection, LeaderboardTimeSpan timeSpan, int index)
+        internal ScorePageToken(string leaderboardId, int index)
         {
             this.leaderboardId = leaderboardId;
-            this.collection = collection;
-            this.timeSpan = timeSpan;
             this.index = index;
         }
     }
@@ -65,8 +61,9 @@ namespace GooglePlayGames.BasicApi
 namespace GooglePlayGames
 {
     /// <summary>
-    /// The local Play Games service: one player on this device, signed in on request. Every report
-    /// is kept as its own leaderboard row, and each answer comes at once.
+    /// The local Play Games service: one player on this device, signed in on request, this being
+    /// the player's one session. Every score report is kept as its own leaderboard row, and each
+    /// answer comes at once.
     /// </summary>
     public class PlayGamesPlatform
     {
@@ -90,8 +87,7 @@ namespace GooglePlayGames
         }
 
         private bool signed_in;
-        private string user_id = string.Empty;
-        private int sessions;
+        private string user_id;
         private DateTime last_played;
         private readonly Dictionary<string, double> progress = new Dictionary<string, double>();
         private readonly Dictionary<string, int> steps = new Dictionary<string, int>();
@@ -103,12 +99,8 @@ namespace GooglePlayGames
         {
             if (!signed_in)
             {
-                if (user_id == string.Empty)
-                {
-                    user_id = Guid.NewGuid().ToString("N");
-                }
+                user_id = Guid.NewGuid().ToString("N");
                 signed_in = true;
-                sessions++;
                 last_played = DateTime.Now;
             }
             callback(true, null);
@@ -131,7 +123,7 @@ namespace GooglePlayGames
                 callback(CommonStatusCodes.SignInRequired, null);
                 return;
             }
-            callback(CommonStatusCodes.Success, new PlayerStats { NumberOfSessions = sessions, DaysSinceLastPlayed = (DateTime.Now - last_played).Days });
+            callback(CommonStatusCodes.Success, new PlayerStats { NumberOfSessions = 1, DaysSinceLastPlayed = (DateTime.Now - last_played).Days });
         }
 
         public void SetGravityForPopups(Gravity gravity)
@@ -186,7 +178,7 @@ namespace GooglePlayGames
         public void LoadScores(string leaderboardId, LeaderboardStart start, int rowCount, LeaderboardCollection collection,
             LeaderboardTimeSpan timeSpan, Action<LeaderboardScoreData> callback)
         {
-            callback(Page(new ScorePageToken(leaderboardId, collection, timeSpan, 0), rowCount));
+            callback(Page(new ScorePageToken(leaderboardId, 0), rowCount));
         }
 
         public void LoadMoreScores(ScorePageToken token, int rowCount, Action<LeaderboardScoreData> callback)
@@ -200,12 +192,7 @@ namespace GooglePlayGames
             {
                 return new LeaderboardScoreData { Id = token == null ? null : token.leaderboardId, Scores = new IScore[0] };
             }
-            List<Score> board = scores.FindAll(s => s.leaderboardID == token.leaderboardId);
-            board.Sort((a, b) => b.value.CompareTo(a.value));
-            for (int i = 0; i < board.Count; i++)
-            {
-                board[i].rank = i + 1;
-            }
+            List<Score> board = Local.Ranked(scores, token.leaderboardId);
             int count = Math.Max(0, Math.Min(rowCount, board.Count - token.index));
             int next = token.index + count;
             return new LeaderboardScoreData
@@ -214,7 +201,7 @@ namespace GooglePlayGames
                 Valid = true,
                 ApproximateCount = (ulong)board.Count,
                 Scores = board.GetRange(token.index, count).ToArray(),
-                NextPageToken = next < board.Count ? new ScorePageToken(token.leaderboardId, token.collection, token.timeSpan, next) : null,
+                NextPageToken = next < board.Count ? new ScorePageToken(token.leaderboardId, next) : null,
             };
         }
     }

@@ -15,15 +15,6 @@ public class ComponentTests
         return GameStartTests.Scene(GameStartTests.ToGame, "");
     }
 
-    static T Global<T>(LuaScriptMgr mgr, string name, Func<IntPtr, int, T> get)
-    {
-        KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(mgr.L);
-        lua.GetGlobal(name);
-        T value = get(mgr.L, -1);
-        lua.Pop(1);
-        return value;
-    }
-
     [Fact]
     public void OutLogArchivesPrunesWritesEachLineAndShowsErrorsInLua()
     {
@@ -44,7 +35,7 @@ public class ComponentTests
         Assert.True(File.Exists(dir + "/logs/recent.txt"));
 
         LuaScriptMgr mgr = TestLua.Run("function show(text) print('shown: ' .. text) end");
-        OutLog.RegisterShowLogFunction(Global(mgr, "show", LuaScriptMgr.GetLuaFunction));
+        OutLog.RegisterShowLogFunction((LuaInterface.LuaFunction)TestLua.Global(mgr, "show"));
         try
         {
             Debug.Log("plain line");
@@ -166,7 +157,7 @@ public class ComponentTests
             + "function hooks:shake(kind, obj, important) print('shake', self == hooks, kind, obj == hero, important) end\n"
             + "function hooks:sound(sound, range, offset, obj) print('sound', sound == clip, range, offset.x + offset.y * 10 + offset.z * 100, obj == hero) end\n",
             ("hero", hero), ("clip", clip));
-        LuaInterface.LuaTable hooks = Global(mgr, "hooks", LuaScriptMgr.GetLuaTable);
+        LuaInterface.LuaTable hooks = (LuaInterface.LuaTable)TestLua.Global(mgr, "hooks");
         listener.RegisterCameraShake(hooks, hooks.RawGetFunc("shake"));
         listener.RegisterPlaySound(hooks, hooks.RawGetFunc("sound"));
 

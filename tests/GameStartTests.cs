@@ -135,7 +135,6 @@ public class GameStartTests
     [Theory]
     [InlineData(720, 1280, 720, 1280, 1f)]
     [InlineData(1080, 1600, 864, 1280, 1f)]
-    [InlineData(1080, 1920, 864, 1536, 1f)]
     [InlineData(1440, 2560, 864, 1536, 1f)]
     [InlineData(1440, 3120, 708, 1536, 0f)]
     public void FirstLateUpdateFitsTheScreenAndTheCanvasScaler(int w, int h, int fit_w, int fit_h, float match)

@@ -12,15 +12,6 @@ using Xunit;
 /// </summary>
 public class LuaBindingTests
 {
-    static object Global(LuaScriptMgr mgr, string name)
-    {
-        KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(mgr.L);
-        lua.GetGlobal(name);
-        object value = LuaScriptMgr.GetVarObject(mgr.L, -1);
-        lua.Pop(1);
-        return value;
-    }
-
     [Fact]
     public void ScriptCallsMethodsAndFieldsOfObjectsHandedIn()
     {
@@ -114,7 +105,7 @@ public class LuaBindingTests
         mgr.Update();
 
         Assert.True(TestLua.Logged("live\tfalse\ttrue"));
-        Assert.Same(typeof(UIDepth), Global(mgr, "classType"));
+        Assert.Same(typeof(UIDepth), TestLua.Global(mgr, "classType"));
         Assert.True(TestLua.Logged("type\ttrue"));
         // Unity's == makes two destroyed components equal.
         Assert.True(TestLua.Logged("destroyed\ttrue"));
@@ -157,8 +148,8 @@ public class LuaBindingTests
             function Fail(x) error('failed with ' .. x) end
             function Update() local t = nil; return t.field end
         ");
-        LuaFunction add = (LuaFunction)Global(mgr, "Add");
-        LuaFunction fail = (LuaFunction)Global(mgr, "Fail");
+        LuaFunction add = (LuaFunction)TestLua.Global(mgr, "Add");
+        LuaFunction fail = (LuaFunction)TestLua.Global(mgr, "Fail");
 
         Assert.Equal(new object[] { 5.0, "sum" }, add.Call(2, 3));
         LuaException e = Assert.Throws<LuaException>(() => fail.Call("x"));
@@ -185,10 +176,10 @@ public class LuaBindingTests
             downUp = DelegateFactory.DownUpTrigger_EventTriggerDelegate(function(o, d) print('downup', o == go, d) end)
             print('new', pcall(DelegateFactory.New))
         ", ("go", go));
-        ((UnityEngine.Events.UnityAction)Global(mgr, "action"))();
-        ((Action<GameObject>)Global(mgr, "withObject"))(go);
-        ((EventTriggerListener.EventTriggerDelegate)Global(mgr, "listener"))(go, null);
-        ((DownUpTrigger.EventTriggerDelegate)Global(mgr, "downUp"))(go, null);
+        ((UnityEngine.Events.UnityAction)TestLua.Global(mgr, "action"))();
+        ((Action<GameObject>)TestLua.Global(mgr, "withObject"))(go);
+        ((EventTriggerListener.EventTriggerDelegate)TestLua.Global(mgr, "listener"))(go, null);
+        ((DownUpTrigger.EventTriggerDelegate)TestLua.Global(mgr, "downUp"))(go, null);
 
         Assert.True(TestLua.Logged("action"));
         Assert.True(TestLua.Logged("object\ttrue"));
@@ -213,7 +204,7 @@ public class LuaBindingTests
         ");
 
         Assert.True(TestLua.Logged("array\t2\t2\t0.0\t3.0"));
-        Assert.Equal(new Vector3(1, 2, 3), ((Vector3[])Global(mgr, "points"))[1]);
+        Assert.Equal(new Vector3(1, 2, 3), ((Vector3[])TestLua.Global(mgr, "points"))[1]);
         Assert.True(TestLua.Logged("buffer\t3\t105"));
         Assert.True(TestLua.Logged("bytes\t3\t66"));
     }

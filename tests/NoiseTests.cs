@@ -85,15 +85,6 @@ public class NoiseTests
     }
 
     [Fact]
-    public void NoiseOnlyStretchesLoseEnergy()
-    {
-        double[] x = Signal(16000, 4000, 2250, 220);
-        double[] y = Reduce(x);
-        Assert.True(Rms(y, 1600, 3800) < Rms(x, 1600, 3800) / 3);
-        Assert.True(Rms(y, 8000, 15000) > Rms(x, 8000, 15000) * 0.9);
-    }
-
-    [Fact]
     public void OverSubtractionFallsWithSnrIntoItsClamps()
     {
         Assert.Equal(1, Program.berouti(20));

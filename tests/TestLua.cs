@@ -45,6 +45,16 @@ static class TestLua
         return mgr;
     }
 
+    /// <summary>The Lua global's value, as GetVarObject reads it.</summary>
+    public static object Global(LuaScriptMgr mgr, string name)
+    {
+        KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(mgr.L);
+        lua.GetGlobal(name);
+        object value = LuaScriptMgr.GetVarObject(mgr.L, -1);
+        lua.Pop(1);
+        return value;
+    }
+
     public static bool Logged(string text)
     {
         return Log.Exists(line => line.Contains(text));

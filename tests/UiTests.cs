@@ -37,18 +37,8 @@ public class UiTests
     {
         GameObject go = new GameObject("CameraUI");
         Camera camera = go.AddComponent<Camera>();
-        camera.orthographic = true;
         camera.orthographicSize = 960f;
         go.transform.position = new Vector3(540f, 960f, -10f);
-    }
-
-    static object Global(LuaScriptMgr mgr, string name)
-    {
-        KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(mgr.L);
-        lua.GetGlobal(name);
-        object o = LuaScriptMgr.GetVarObject(mgr.L, -1);
-        lua.Pop(1);
-        return o;
     }
 
     static void CallLua(LuaScriptMgr mgr, string name)
@@ -155,8 +145,8 @@ public class UiTests
                 print('click ' .. tostring(obj == target))
             end)
             drag = DelegateFactory.EventTriggerListener_EventTriggerDelegate(function() print('drag') end)", ("target", go));
-        listener.RegisteEvent("OnClick", (EventTriggerListener.EventTriggerDelegate)Global(mgr, "click"));
-        listener.RegisteEvent("OnDrag", (EventTriggerListener.EventTriggerDelegate)Global(mgr, "drag"));
+        listener.RegisteEvent("OnClick", (EventTriggerListener.EventTriggerDelegate)TestLua.Global(mgr, "click"));
+        listener.RegisteEvent("OnDrag", (EventTriggerListener.EventTriggerDelegate)TestLua.Global(mgr, "drag"));
 
         Fire(go, ExecuteEvents.pointerClickHandler);
         Fire(go, ExecuteEvents.dragHandler);
@@ -459,7 +449,7 @@ public class UiTests
         TestLua.Reset();
         XLineRenderer line = new GameObject("line").AddComponent<XLineRenderer>();
         Material mat = new Material(Shader.Find("Line"));
-        AnimationCurve curve = new AnimationCurve(new Keyframe(0f, 1f));
+        AnimationCurve curve = new AnimationCurve();
         Transform target = new GameObject("target").transform;
         TestLua.Run(@"
             line.mat = mat
@@ -544,7 +534,7 @@ public class UiTests
             print('new with arg ' .. tostring(pcall(SpriteState.New, 1)))", ("pressed", pressed), ("disabled", disabled));
 
         Assert.Equal(new[] { "equal false", "equal true", "highlighted true", "new with arg false" }, TestLua.Log.ToArray());
-        SpriteState state = (SpriteState)Global(mgr, "state");
+        SpriteState state = (SpriteState)TestLua.Global(mgr, "state");
         Assert.Same(pressed, state.pressedSprite);
         Assert.Same(disabled, state.disabledSprite);
         Assert.Null(state.highlightedSprite);
@@ -581,8 +571,8 @@ public class UiTests
         string[] expected = { "fields -1 0.5 2", "cost 4.5 1", "area 2 -1", "settings 2 Humanoid",
             "queries false true false", "bad raycast false", "new false" };
         Assert.Equal(expected, TestLua.Log.ToArray());
-        Assert.True(((NavMeshDataInstance)Global(mgr, "kept")).valid);
-        Assert.False(((NavMeshDataInstance)Global(mgr, "removed")).valid);
+        Assert.True(((NavMeshDataInstance)TestLua.Global(mgr, "kept")).valid);
+        Assert.False(((NavMeshDataInstance)TestLua.Global(mgr, "removed")).valid);
 
         NavMesh.onPreUpdate();
         Assert.True(TestLua.Logged("pre update"));

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.AI): NavMesh keeps its settings, area costs, data and links; its data carries no geometry, so queries find nothing.
+// Stand-in for the Unity engine (UnityEngine.AI): NavMesh keeps its settings, area costs and data; its data carries no geometry, so queries find nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine.AI
@@ -11,17 +11,8 @@ namespace UnityEngine.AI
     {
     }
 
-    public enum NavMeshPathStatus
-    {
-        PathComplete = 0,
-        PathPartial = 1,
-        PathInvalid = 2,
-    }
-
     public sealed class NavMeshPath
     {
-        public Vector3[] corners = new Vector3[0];
-        public NavMeshPathStatus status;
     }
 
     public sealed class NavMeshData : Object
@@ -45,12 +36,6 @@ namespace UnityEngine.AI
 
     public struct NavMeshLinkInstance
     {
-        internal int id;
-
-        public bool valid
-        {
-            get { return NavMesh.links.ContainsKey(id); }
-        }
     }
 
     public struct NavMeshBuildSettings
@@ -60,8 +45,6 @@ namespace UnityEngine.AI
 
     public struct NavMeshTriangulation
     {
-        public Vector3[] vertices;
-        public int[] indices;
     }
 
     public static class NavMesh
@@ -77,7 +60,6 @@ namespace UnityEngine.AI
         static readonly string[] areaNames = { "Walkable", "Not Walkable", "Jump" };
         static readonly float[] areaCosts = new float[32];
         internal static readonly Dictionary<int, NavMeshData> data = new Dictionary<int, NavMeshData>();
-        internal static readonly Dictionary<int, NavMeshLinkData> links = new Dictionary<int, NavMeshLinkData>();
         static readonly List<NavMeshBuildSettings> settings = new List<NavMeshBuildSettings>();
         static int lastId;
 
@@ -97,7 +79,6 @@ namespace UnityEngine.AI
                 areaCosts[i] = 1f;
             }
             data.Clear();
-            links.Clear();
             settings.Clear();
             settings.Add(new NavMeshBuildSettings());
             lastId = 0;
@@ -117,18 +98,11 @@ namespace UnityEngine.AI
 
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, NavMeshQueryFilter filter, NavMeshPath path)
         {
-            return NoPath(path);
+            return false;
         }
 
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
-            return NoPath(path);
-        }
-
-        static bool NoPath(NavMeshPath path)
-        {
-            path.corners = new Vector3[0];
-            path.status = NavMeshPathStatus.PathInvalid;
             return false;
         }
 
@@ -174,10 +148,7 @@ namespace UnityEngine.AI
 
         public static NavMeshTriangulation CalculateTriangulation()
         {
-            NavMeshTriangulation triangulation = new NavMeshTriangulation();
-            triangulation.vertices = new Vector3[0];
-            triangulation.indices = new int[0];
-            return triangulation;
+            return new NavMeshTriangulation();
         }
 
         public static NavMeshDataInstance AddNavMeshData(NavMeshData navMeshData)
@@ -200,20 +171,16 @@ namespace UnityEngine.AI
 
         public static NavMeshLinkInstance AddLink(NavMeshLinkData link)
         {
-            NavMeshLinkInstance instance = new NavMeshLinkInstance();
-            instance.id = ++lastId;
-            links[instance.id] = link;
-            return instance;
+            return new NavMeshLinkInstance();
         }
 
         public static NavMeshLinkInstance AddLink(NavMeshLinkData link, Vector3 position, Quaternion rotation)
         {
-            return AddLink(link);
+            return new NavMeshLinkInstance();
         }
 
         public static void RemoveLink(NavMeshLinkInstance handle)
         {
-            links.Remove(handle.id);
         }
 
         public static NavMeshBuildSettings CreateSettings()

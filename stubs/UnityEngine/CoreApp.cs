@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): Application, Screen, Handheld, Debug, WWW and asset types.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
@@ -116,16 +115,9 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Writes to the console and raises Application.logMessageReceived. Messages logged from
-    /// another thread reach logMessageReceived on the main thread, at its next log or frame, as
-    /// in Unity.
-    /// </summary>
+    /// <summary>Writes to the console and raises Application.logMessageReceived.</summary>
     public static class Debug
     {
-        internal static int mainThread = Environment.CurrentManagedThreadId;
-        static readonly List<(string, string, LogType)> queued = new List<(string, string, LogType)>();
-
         public static void Log(object message)
         {
             Write(Text(message), string.Empty, LogType.Log);
@@ -159,30 +151,7 @@ namespace UnityEngine
         static void Write(string condition, string stackTrace, LogType type)
         {
             Console.WriteLine(type == LogType.Log ? condition : type + ": " + condition);
-            if (Environment.CurrentManagedThreadId != mainThread)
-            {
-                lock (queued)
-                {
-                    queued.Add((condition, stackTrace, type));
-                }
-                return;
-            }
-            FlushQueued();
             Application.RaiseLog(condition, stackTrace, type);
-        }
-
-        internal static void FlushQueued()
-        {
-            (string, string, LogType)[] items;
-            lock (queued)
-            {
-                items = queued.ToArray();
-                queued.Clear();
-            }
-            foreach (var (condition, stackTrace, type) in items)
-            {
-                Application.RaiseLog(condition, stackTrace, type);
-            }
         }
     }
 
@@ -195,33 +164,20 @@ namespace UnityEngine
             content = text;
         }
 
-        public string text
-        {
-            get { return content; }
-        }
-
-        public byte[] bytes
-        {
-            get { return Encoding.UTF8.GetBytes(content); }
-        }
-
         public override string ToString()
         {
             return content;
         }
     }
 
-    /// <summary>Holds the data it was loaded from; Unload destroys it, as in Unity.</summary>
+    /// <summary>Unload destroys it, as in Unity.</summary>
     public class AssetBundle : Object
     {
-        internal readonly byte[] data;
-
-        internal AssetBundle(byte[] data)
+        internal AssetBundle()
         {
-            this.data = data;
         }
 
-        /// <summary>Reads the file during the next frame; a missing file gives no bundle.</summary>
+        /// <summary>Loads during the next frame; a missing file gives no bundle.</summary>
         public static AssetBundleCreateRequest LoadFromFileAsync(string path)
         {
             AssetBundleCreateRequest request = new AssetBundleCreateRequest();
@@ -229,7 +185,7 @@ namespace UnityEngine
             {
                 if (File.Exists(path))
                 {
-                    request.assetBundle = new AssetBundle(File.ReadAllBytes(path));
+                    request.assetBundle = new AssetBundle();
                 }
                 request.isDone = true;
             });
@@ -284,7 +240,7 @@ namespace UnityEngine
             {
                 if (bundle == null && data != null)
                 {
-                    bundle = new AssetBundle(data);
+                    bundle = new AssetBundle();
                 }
                 return bundle;
             }

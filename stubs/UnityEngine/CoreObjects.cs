@@ -11,17 +11,8 @@ namespace UnityEngine
     public class Object
     {
         internal bool destroyed;
-        string objName = string.Empty;
 
-        public string name
-        {
-            get { return GetName(); }
-            set { SetName(value); }
-        }
-
-        internal virtual string GetName() { return objName; }
-
-        internal virtual void SetName(string value) { objName = value; }
+        public virtual string name { get; set; } = string.Empty;
 
         public static bool operator ==(Object a, Object b)
         {
@@ -55,15 +46,6 @@ namespace UnityEngine
             return base.GetHashCode();
         }
 
-        /// <summary>Destroys at the end of the current frame (or of the next frame when called between frames).</summary>
-        public static void Destroy(Object obj)
-        {
-            if (obj != null)
-            {
-                StandIn.QueueDestroy(obj);
-            }
-        }
-
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
         {
             if (obj != null)
@@ -72,10 +54,16 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Unity's older name for Destroy.</summary>
+        /// <summary>
+        /// Unity's older name for Destroy: destroys at the end of the current frame (or at the start
+        /// of the next one when called between frames).
+        /// </summary>
         public static void DestroyObject(Object obj)
         {
-            Destroy(obj);
+            if (obj != null)
+            {
+                StandIn.QueueDestroy(obj);
+            }
         }
 
         /// <summary>The stand-in has one scene and never unloads it, so every object already survives.</summary>
@@ -217,9 +205,11 @@ namespace UnityEngine
             get { return go.transform; }
         }
 
-        internal override string GetName() { return go.name; }
-
-        internal override void SetName(string value) { go.name = value; }
+        public override string name
+        {
+            get { return go.name; }
+            set { go.name = value; }
+        }
 
         public T GetComponent<T>()
         {

@@ -1,22 +1,21 @@
 // Stand-in for the Unity engine (UnityEngine): cameras, renderers, materials, textures, sprites and particle systems; nothing is drawn.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    /// <summary>Projects points from its transform (looking along local +z); the aspect is the screen's.</summary>
+    /// <summary>
+    /// Projects points orthographically, as the game's UI camera does, from its transform (looking
+    /// along local +z); the aspect is the screen's.
+    /// </summary>
     public sealed class Camera : Behaviour
     {
-        public bool orthographic;
         public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
 
         public Vector3 WorldToViewportPoint(Vector3 position)
         {
             Vector3 p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             float aspect = (float)Screen.width / Screen.height;
-            float halfHeight = orthographic ? orthographicSize : p.z * (float)Math.Tan(fieldOfView * Math.PI / 360.0);
-            return new Vector3(p.x / (2f * halfHeight * aspect) + 0.5f, p.y / (2f * halfHeight) + 0.5f, p.z);
+            return new Vector3(p.x / (2f * orthographicSize * aspect) + 0.5f, p.y / (2f * orthographicSize) + 0.5f, p.z);
         }
     }
 
@@ -35,16 +34,12 @@ namespace UnityEngine
     {
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
-        public Shader shader;
-
         public Material(Shader shader)
         {
-            this.shader = shader;
         }
 
         public Material(Material source)
         {
-            shader = source.shader;
             name = source.name;
             floats = new Dictionary<string, float>(source.floats);
         }
@@ -62,34 +57,18 @@ namespace UnityEngine
         }
     }
 
-    public class Texture : Object
-    {
-        public int width;
-        public int height;
-    }
-
-    public class Texture2D : Texture
+    public class Texture2D : Object
     {
         public Texture2D(int width, int height)
         {
-            this.width = width;
-            this.height = height;
         }
     }
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
         {
-            Sprite sprite = new Sprite();
-            sprite.texture = texture;
-            sprite.rect = rect;
-            sprite.pivot = pivot;
-            return sprite;
+            return new Sprite();
         }
     }
 
@@ -174,25 +153,7 @@ namespace UnityEngine
         }
     }
 
-    public struct Keyframe
-    {
-        public float time;
-        public float value;
-
-        public Keyframe(float time, float value)
-        {
-            this.time = time;
-            this.value = value;
-        }
-    }
-
     public class AnimationCurve
     {
-        public Keyframe[] keys;
-
-        public AnimationCurve(params Keyframe[] keys)
-        {
-            this.keys = keys;
-        }
     }
 }

@@ -150,7 +150,7 @@ namespace UnityEngine.SocialPlatforms
 
         public void LoadUsers(string[] userIDs, Action<IUserProfile[]> callback)
         {
-            callback(Array.FindAll(userIDs, id => id == user.id).Length > 0 ? new IUserProfile[] { user } : new IUserProfile[0]);
+            callback(Array.IndexOf(userIDs, user.id) >= 0 ? new IUserProfile[] { user } : new IUserProfile[0]);
         }
 
         public void ReportProgress(string achievementID, double progress, Action<bool> callback)
@@ -191,8 +191,13 @@ namespace UnityEngine.SocialPlatforms
             callback(true);
         }
 
-        /// <summary>The kept scores of one board, best first, ranked.</summary>
         public void LoadScores(string leaderboardID, Action<IScore[]> callback)
+        {
+            callback(Ranked(scores, leaderboardID).ToArray());
+        }
+
+        /// <summary>The scores of one board, best first, ranked (also Google Play Games' leaderboards).</summary>
+        internal static List<Score> Ranked(List<Score> scores, string leaderboardID)
         {
             List<Score> board = scores.FindAll(s => s.leaderboardID == leaderboardID);
             board.Sort((a, b) => b.value.CompareTo(a.value));
@@ -200,7 +205,7 @@ namespace UnityEngine.SocialPlatforms
             {
                 board[i].rank = i + 1;
             }
-            callback(board.ToArray());
+            return board;
         }
 
         public void LoadScores(ILeaderboard board, Action<bool> callback)

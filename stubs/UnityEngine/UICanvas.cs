@@ -15,8 +15,6 @@ namespace UnityEngine.UI
         public enum ScreenMatchMode
         {
             MatchWidthOrHeight = 0,
-            Expand = 1,
-            Shrink = 2,
         }
 
         public ScreenMatchMode screenMatchMode;

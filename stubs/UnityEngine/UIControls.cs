@@ -20,110 +20,57 @@ namespace UnityEngine.UI
 
     public class InputField : UIBehaviour
     {
-        public class OnChangeEvent : UnityEvent<string>
-        {
-        }
-
-        public class SubmitEvent : UnityEvent<string>
-        {
-        }
-
         string current = string.Empty;
 
-        public OnChangeEvent onValueChanged = new OnChangeEvent();
+        public UnityEvent<string> onValueChanged = new UnityEvent<string>();
 
         /// <summary>Raised when editing ends; the stand-in has no keyboard focus, so hosts and tests invoke it.</summary>
-        public SubmitEvent onEndEdit = new SubmitEvent();
+        public UnityEvent<string> onEndEdit = new UnityEvent<string>();
 
         public string text
         {
             get { return current; }
-            set
-            {
-                string v = value ?? string.Empty;
-                if (current == v)
-                {
-                    return;
-                }
-                current = v;
-                onValueChanged.Invoke(v);
-            }
+            set { Change(ref current, value ?? string.Empty, onValueChanged); }
         }
     }
 
     public class Toggle : UIBehaviour
     {
-        public class ToggleEvent : UnityEvent<bool>
-        {
-        }
-
         bool on = true;
 
-        public ToggleEvent onValueChanged = new ToggleEvent();
+        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
 
         public bool isOn
         {
             get { return on; }
-            set
-            {
-                if (on == value)
-                {
-                    return;
-                }
-                on = value;
-                onValueChanged.Invoke(value);
-            }
+            set { Change(ref on, value, onValueChanged); }
         }
     }
 
     public class Slider : UIBehaviour
     {
-        public class SliderEvent : UnityEvent<float>
-        {
-        }
-
         float current;
 
-        public SliderEvent onValueChanged = new SliderEvent();
+        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
 
         public float value
         {
             get { return current; }
-            set
-            {
-                if (current == value)
-                {
-                    return;
-                }
-                current = value;
-                onValueChanged.Invoke(value);
-            }
+            set { Change(ref current, value, onValueChanged); }
         }
     }
 
     public class Dropdown : UIBehaviour
     {
-        public class DropdownEvent : UnityEvent<int>
-        {
-        }
-
         int selected;
 
-        public DropdownEvent onValueChanged = new DropdownEvent();
+        public UnityEvent<int> onValueChanged = new UnityEvent<int>();
 
         /// <summary>Index of the selected option, from 0.</summary>
         public int value
         {
             get { return selected; }
-            set
-            {
-                if (selected == value)
-                {
-                    return;
-                }
-                selected = value;
-                onValueChanged.Invoke(value);
-            }
+            set { Change(ref selected, value, onValueChanged); }
         }
     }
 

@@ -15,6 +15,17 @@ namespace UnityEngine.EventSystems
         protected virtual void Start()
         {
         }
+
+        /// <summary>A control's value setter: a new value is kept and raised through changed.</summary>
+        protected static void Change<T>(ref T current, T value, UnityEvent<T> changed)
+        {
+            if (EqualityComparer<T>.Default.Equals(current, value))
+            {
+                return;
+            }
+            current = value;
+            changed.Invoke(value);
+        }
     }
 
     public class BaseEventData
@@ -78,14 +89,14 @@ namespace UnityEngine.EventSystems
         PointerDown = 2,
         PointerUp = 3,
         PointerClick = 4,
-        Drag = 5,
-        BeginDrag = 13,
-        EndDrag = 14,
     }
 
-    /// <summary>Each pointer or drag handler invokes the entries of its event type, in list order.</summary>
+    /// <summary>
+    /// Each pointer handler invokes the entries of its event type, in list order; the drag handlers
+    /// are there for subclasses to override.
+    /// </summary>
     public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler,
-        IPointerUpHandler, IPointerClickHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
+        IPointerUpHandler, IPointerClickHandler, IBeginDragHandler, IDragHandler
     {
         public class TriggerEvent : UnityEvent<BaseEventData>
         {
@@ -97,26 +108,13 @@ namespace UnityEngine.EventSystems
             public TriggerEvent callback = new TriggerEvent();
         }
 
-        List<Entry> entries;
-
-        public List<Entry> triggers
-        {
-            get
-            {
-                if (entries == null)
-                {
-                    entries = new List<Entry>();
-                }
-                return entries;
-            }
-            set { entries = value; }
-        }
+        public List<Entry> triggers { get; } = new List<Entry>();
 
         void Execute(EventTriggerType id, BaseEventData eventData)
         {
             foreach (Entry entry in triggers.ToArray())
             {
-                if (entry.eventID == id && entry.callback != null)
+                if (entry.eventID == id)
                 {
                     entry.callback.Invoke(eventData);
                 }
@@ -150,17 +148,10 @@ namespace UnityEngine.EventSystems
 
         public virtual void OnBeginDrag(PointerEventData eventData)
         {
-            Execute(EventTriggerType.BeginDrag, eventData);
         }
 
         public virtual void OnDrag(PointerEventData eventData)
         {
-            Execute(EventTriggerType.Drag, eventData);
-        }
-
-        public virtual void OnEndDrag(PointerEventData eventData)
-        {
-            Execute(EventTriggerType.EndDrag, eventData);
         }
     }
 
@@ -172,11 +163,6 @@ namespace UnityEngine.EventSystems
         public static EventFunction<IPointerEnterHandler> pointerEnterHandler
         {
             get { return (h, d) => h.OnPointerEnter((PointerEventData)d); }
-        }
-
-        public static EventFunction<IPointerExitHandler> pointerExitHandler
-        {
-            get { return (h, d) => h.OnPointerExit((PointerEventData)d); }
         }
 
         public static EventFunction<IPointerDownHandler> pointerDownHandler

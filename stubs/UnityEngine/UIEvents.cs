@@ -8,29 +8,6 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
 
     /// <summary>Listeners run in the order they were added; each Invoke works on a copy of the list.</summary>
-    public class UnityEvent
-    {
-        readonly List<UnityAction> calls = new List<UnityAction>();
-
-        public void AddListener(UnityAction call)
-        {
-            calls.Add(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            calls.Clear();
-        }
-
-        public void Invoke()
-        {
-            foreach (UnityAction call in calls.ToArray())
-            {
-                call();
-            }
-        }
-    }
-
     public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();

@@ -12,14 +12,10 @@ namespace UnityEngine.UI
     /// </summary>
     public class ScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
-        public class ScrollRectEvent : UnityEvent<Vector2>
-        {
-        }
-
         public RectTransform content;
         public bool horizontal = true;
         public bool vertical = true;
-        public ScrollRectEvent onValueChanged = new ScrollRectEvent();
+        public UnityEvent<Vector2> onValueChanged = new UnityEvent<Vector2>();
 
         bool dragging;
         Vector2 pointerStart;

@@ -3,18 +3,11 @@ using System;
 
 namespace LuaInterface
 {
+    /// <summary>Lua's type codes, as lua_type returns them (the ones the bindings compare with).</summary>
     public enum LuaTypes
     {
-        LUA_TNONE = -1,
-        LUA_TNIL = 0,
-        LUA_TBOOLEAN = 1,
-        LUA_TLIGHTUSERDATA = 2,
-        LUA_TNUMBER = 3,
-        LUA_TSTRING = 4,
         LUA_TTABLE = 5,
         LUA_TFUNCTION = 6,
-        LUA_TUSERDATA = 7,
-        LUA_TTHREAD = 8,
     }
 
     /// <summary>A C# function called from Lua; it returns how many results it pushed.</summary>
@@ -47,23 +40,14 @@ namespace LuaInterface
         }
 
         /// <summary>
-        /// Raises a Lua error with the message, as luaL_error does; it does not return. Inside a
-        /// C# function called from Lua it throws, and the function's Lua wrapper raises the error
-        /// once the C# frames have returned (a Lua error unwinding through C# frames leaves .NET's
-        /// frame chain stale, and a later exception or GC then aborts the process). Elsewhere it
-        /// raises at once, prefixed by the position of the running Lua function.
+        /// Raises a Lua error with the message; it does not return. It throws LuaException, and
+        /// the Lua wrapper of the C# function called from Lua raises the error once the C# frames
+        /// have returned (a Lua error unwinding through C# frames leaves .NET's frame chain stale,
+        /// and a later exception or GC then aborts the process).
         /// </summary>
         public static int luaL_error(IntPtr luaState, string message)
         {
-            if (ObjectTranslator.insideFunction)
-            {
-                throw new LuaException(message);
-            }
-            KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(luaState);
-            lua.Where(1);
-            lua.PushBuffer(System.Text.Encoding.UTF8.GetBytes(message));
-            lua.Concat(2);
-            return lua.Error();
+            throw new LuaException(message);
         }
     }
 }

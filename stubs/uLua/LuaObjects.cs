@@ -14,7 +14,7 @@ public class LuaMethod
     }
 }
 
-/// <summary>A field registered by a binding: a getter and a setter, either may be null.</summary>
+/// <summary>A field registered by a binding: a getter and a setter, which is null for a read-only field.</summary>
 public class LuaField
 {
     public string name;
@@ -110,18 +110,14 @@ namespace LuaInterface
         /// <summary>Calls the function with the arguments mapped to Lua; returns its results.</summary>
         public object[] Call(params object[] args)
         {
-            if (args == null)
-            {
-                args = new object[0];
-            }
+            KeraLua.Lua lua = translator.lua;
             int oldTop = BeginPCall();
-            translator.lua.CheckStack(args.Length + 1);
+            lua.CheckStack(args.Length + 1);
             foreach (object arg in args)
             {
-                LuaScriptMgr.PushVarObject(translator.lua.Handle, arg);
+                LuaScriptMgr.Push(lua.Handle, arg);
             }
             PCall(oldTop, args.Length);
-            KeraLua.Lua lua = translator.lua;
             object[] results = new object[lua.GetTop() - oldTop - 1];
             for (int i = 0; i < results.Length; i++)
             {
@@ -146,7 +142,7 @@ namespace LuaInterface
         /// <summary>Calls with the arguments pushed since BeginPCall; a Lua error throws LuaException.</summary>
         public void PCall(int oldTop, int args)
         {
-            translator.PCall(args, oldTop + 1, oldTop);
+            translator.PCall(args, oldTop);
         }
 
         public void EndPCall(int oldTop)

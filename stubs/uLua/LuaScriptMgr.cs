@@ -68,7 +68,7 @@ public partial class LuaScriptMgr
             lua.SetTop(top);
             throw new LuaException(message);
         }
-        translator.PCall(0, top + 1, top);
+        translator.PCall(0, top);
         lua.SetTop(top);
     }
 
@@ -117,7 +117,7 @@ public partial class LuaScriptMgr
         {
             lua.PushBoolean(arg);
         }
-        translator.PCall(hasArg ? 1 : 0, top + 1, top);
+        translator.PCall(hasArg ? 1 : 0, top);
         lua.SetTop(top);
     }
 
@@ -129,22 +129,10 @@ public partial class LuaScriptMgr
         }
     }
 
-    /// <summary>The running Lua stack's traceback, or the last error's when no Lua code runs.</summary>
+    /// <summary>The traceback of the last Lua error (GameMgr logs it after catching the error).</summary>
     public string TraceBack()
     {
-        KeraLua.LuaDebug ar = new KeraLua.LuaDebug();
-        if (translator.closed)
-        {
-            return string.Empty;
-        }
-        if (lua.GetStack(0, ref ar) == 0)
-        {
-            return translator.LastTraceback();
-        }
-        lua.Traceback(lua, 0);
-        string text = ObjectTranslator.ToString(lua, -1);
-        lua.Pop(1);
-        return text;
+        return translator.closed ? string.Empty : translator.LastTraceback();
     }
 
     // ---- registration, called by the bindings ----

@@ -18,78 +18,23 @@ public partial class LuaScriptMgr
 
     // ---- push ----
 
-    public static void Push(IntPtr L, object o)
-    {
-        PushVarObject(L, o);
-    }
-
-    /// <summary>A null or destroyed engine object is nil.</summary>
-    public static void Push(IntPtr L, UnityEngine.Object o)
-    {
-        PushVarObject(L, o);
-    }
-
-    public static void Push(IntPtr L, Enum e)
-    {
-        PushVarObject(L, e);
-    }
-
-    public static void Push(IntPtr L, bool b)
-    {
-        State(L).PushBoolean(b);
-    }
-
-    public static void Push(IntPtr L, int n)
-    {
-        State(L).PushInteger(n);
-    }
-
-    public static void Push(IntPtr L, float n)
-    {
-        State(L).PushNumber(n);
-    }
-
-    public static void Push(IntPtr L, double n)
-    {
-        State(L).PushNumber(n);
-    }
-
-    public static void Push(IntPtr L, string s)
-    {
-        PushVarObject(L, s);
-    }
-
-    public static void Push(IntPtr L, Vector2 v)
-    {
-        PushVarObject(L, v);
-    }
-
-    public static void Push(IntPtr L, Vector3 v)
-    {
-        PushVarObject(L, v);
-    }
-
     public static void PushObject(IntPtr L, object o)
     {
-        PushVarObject(L, o);
+        Push(L, o);
     }
 
     public static void PushValue(IntPtr L, object o)
     {
-        PushVarObject(L, o);
+        Push(L, o);
     }
 
     public static void PushArray(IntPtr L, Array array)
     {
-        if (array == null)
-        {
-            State(L).PushNil();
-            return;
-        }
-        ObjectTranslator.FromState(L).PushArray(State(L), array);
+        Push(L, array);
     }
 
-    internal static void PushVarObject(IntPtr L, object o)
+    /// <summary>Any value by the mapping above; a null or destroyed engine object is nil.</summary>
+    public static void Push(IntPtr L, object o)
     {
         KeraLua.Lua lua = State(L);
         if (o == null || (o is UnityEngine.Object && (UnityEngine.Object)o == null))
@@ -202,23 +147,15 @@ public partial class LuaScriptMgr
         return null;
     }
 
-    /// <summary>The value as the type: math structs from their tables, numbers converted.</summary>
+    /// <summary>The value as the type (an array element): Vector3 and Color from their tables, numbers converted.</summary>
     internal static object GetObjectAs(IntPtr L, int index, Type t)
     {
         KeraLua.Lua lua = State(L);
         if (lua.Type(index) == KeraLua.LuaType.Table)
         {
-            if (t == typeof(Vector2))
-            {
-                return new Vector2(Field(lua, index, "x"), Field(lua, index, "y"));
-            }
             if (t == typeof(Vector3))
             {
                 return GetVector3(L, index);
-            }
-            if (t == typeof(Quaternion))
-            {
-                return GetQuaternion(L, index);
             }
             if (t == typeof(Color))
             {
@@ -226,7 +163,7 @@ public partial class LuaScriptMgr
             }
         }
         object o = GetVarObject(L, index);
-        if (o is double && t != typeof(object) && t.IsPrimitive)
+        if (o is double && t.IsPrimitive)
         {
             return Convert.ChangeType(o, t);
         }
@@ -369,32 +306,29 @@ public partial class LuaScriptMgr
 
     public static LuaFunction GetLuaFunction(IntPtr L, int index)
     {
-        KeraLua.Lua lua = State(L);
-        if (lua.IsNoneOrNil(index))
-        {
-            return null;
-        }
-        if (lua.Type(index) != KeraLua.LuaType.Function)
-        {
-            LuaDLL.luaL_error(L, Expected(L, index, "function"));
-        }
         ObjectTranslator translator = ObjectTranslator.FromState(L);
-        return new LuaFunction(translator, translator.Ref(L, index));
+        return IsRef(L, index, KeraLua.LuaType.Function, "function") ? new LuaFunction(translator, translator.Ref(L, index)) : null;
     }
 
     public static LuaTable GetLuaTable(IntPtr L, int index)
     {
+        ObjectTranslator translator = ObjectTranslator.FromState(L);
+        return IsRef(L, index, KeraLua.LuaType.Table, "table") ? new LuaTable(translator, translator.Ref(L, index)) : null;
+    }
+
+    /// <summary>False for nil; raises unless the value is of the type.</summary>
+    static bool IsRef(IntPtr L, int index, KeraLua.LuaType type, string what)
+    {
         KeraLua.Lua lua = State(L);
         if (lua.IsNoneOrNil(index))
         {
-            return null;
+            return false;
         }
-        if (lua.Type(index) != KeraLua.LuaType.Table)
+        if (lua.Type(index) != type)
         {
-            LuaDLL.luaL_error(L, Expected(L, index, "table"));
+            LuaDLL.luaL_error(L, Expected(L, index, what));
         }
-        ObjectTranslator translator = ObjectTranslator.FromState(L);
-        return new LuaTable(translator, translator.Ref(L, index));
+        return true;
     }
 
     /// <summary>
@@ -407,7 +341,7 @@ public partial class LuaScriptMgr
         {
             return GetArrayObject<object>(L, index);
         }
-        object[] values = new object[Math.Max(count, 0)];
+        object[] values = new object[count];
         for (int i = 0; i < values.Length; i++)
         {
             values[i] = GetVarObject(L, index + i);
@@ -415,7 +349,7 @@ public partial class LuaScriptMgr
         return values;
     }
 
-    /// <summary>A Lua string as its bytes, or a LuaStringBuffer object; nil gives null.</summary>
+    /// <summary>A Lua string as its bytes (a LuaStringBuffer crosses to Lua as one); nil gives null, other values raise.</summary>
     public static LuaStringBuffer GetStringBuffer(IntPtr L, int index)
     {
         KeraLua.Lua lua = State(L);
@@ -508,11 +442,11 @@ public partial class LuaScriptMgr
             case KeraLua.LuaType.Boolean:
                 return t == typeof(bool);
             case KeraLua.LuaType.Number:
-                return (t.IsPrimitive && t != typeof(bool)) || t == typeof(decimal);
+                return t.IsPrimitive && t != typeof(bool);
             case KeraLua.LuaType.String:
-                return t == typeof(string) || t == typeof(LuaStringBuffer);
+                return t == typeof(string);
             case KeraLua.LuaType.Table:
-                return t == typeof(LuaTable) || t == typeof(Vector2) || t == typeof(Vector3) || t == typeof(Quaternion) || t == typeof(Color);
+                return t == typeof(LuaTable);
             case KeraLua.LuaType.Function:
                 return t == typeof(LuaFunction);
             case KeraLua.LuaType.UserData:

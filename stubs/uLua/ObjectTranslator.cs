@@ -95,9 +95,6 @@ return H
         static readonly Dictionary<KeyValuePair<string, LuaCSFunction>, int> functionIds = new Dictionary<KeyValuePair<string, LuaCSFunction>, int>();
         static readonly KeraLua.LuaFunction invoke = Invoke;
 
-        // True while C# code called from Lua runs (and no Lua code runs above it): LuaDLL.luaL_error
-        // then throws, and Invoke hands the error to Lua once the C# frames are gone.
-        [ThreadStatic] internal static bool insideFunction;
         // The registered name of the running function, for argument error messages.
         [ThreadStatic] internal static string functionName;
 
@@ -200,7 +197,7 @@ return H
         /// Pushes a C# function as a Lua function: a Lua wrapper around a C closure, so that a Lua
         /// error or a C# exception in it is raised by Lua after the C# frames have returned.
         /// </summary>
-        public void PushFunction(Lua state, LuaCSFunction func, string name)
+        void PushFunction(LuaCSFunction func, string name)
         {
             KeyValuePair<string, LuaCSFunction> key = new KeyValuePair<string, LuaCSFunction>(name, func);
             int id;
@@ -210,17 +207,17 @@ return H
                 functions.Add(key);
                 functionIds[key] = id;
             }
-            PushHelper(state, "wrap");
-            state.PushInteger(id);
-            state.PushCClosure(invoke, 1);
-            state.Call(1, 1);
+            PushHelper(lua, "wrap");
+            lua.PushInteger(id);
+            lua.PushCClosure(invoke, 1);
+            lua.Call(1, 1);
         }
 
         /// <summary>Pushes Lua's print, handing each joined line to log.</summary>
         public void PushPrint(LuaCSFunction log)
         {
             PushHelper(lua, "print");
-            PushFunction(lua, log, "print");
+            PushFunction(log, "print");
             lua.Call(1, 1);
         }
 
@@ -228,9 +225,7 @@ return H
         {
             Lua lua = Lua.FromIntPtr(L);
             KeyValuePair<string, LuaCSFunction> func = functions[(int)lua.ToInteger(Lua.UpValueIndex(1))];
-            bool wasInside = insideFunction;
             string wasName = functionName;
-            insideFunction = true;
             functionName = func.Key;
             int count = 0;
             string error = null;
@@ -248,7 +243,6 @@ return H
             }
             finally
             {
-                insideFunction = wasInside;
                 functionName = wasName;
             }
             if (error != null)
@@ -261,17 +255,17 @@ return H
             return count;
         }
 
-        /// <summary>pcall with the error handler at errorIndex; a Lua error throws LuaException.</summary>
-        public void PCall(int args, int errorIndex, int restoreTop)
+        /// <summary>
+        /// pcall of what was pushed above oldTop: the error handler, the function and args
+        /// arguments; a Lua error restores oldTop and throws LuaException.
+        /// </summary>
+        public void PCall(int args, int oldTop)
         {
-            bool wasInside = insideFunction;
-            insideFunction = false;
-            LuaStatus status = lua.PCall(args, -1, errorIndex);
-            insideFunction = wasInside;
+            LuaStatus status = lua.PCall(args, -1, oldTop + 1);
             if (status != LuaStatus.OK)
             {
                 string message = ErrorText(lua, -1);
-                lua.SetTop(restoreTop);
+                lua.SetTop(oldTop);
                 throw new LuaException(message);
             }
         }
@@ -328,16 +322,6 @@ return H
 
         public void PushObject(Lua lua, object o)
         {
-            PushObject(lua, o, MetaFor(o));
-        }
-
-        public void PushArray(Lua lua, Array array)
-        {
-            PushObject(lua, array, arrayMetaRef);
-        }
-
-        void PushObject(Lua lua, object o, int metaRef)
-        {
             bool cached = !o.GetType().IsValueType || o is Enum;
             int slot;
             if (cached && slotOf.TryGetValue(o, out slot))
@@ -361,7 +345,7 @@ return H
                 objects.Add(o);
             }
             Marshal.WriteInt32(lua.NewUserData(4), slot);
-            lua.RawGetInteger(RegistryIndex, metaRef);
+            lua.RawGetInteger(RegistryIndex, MetaFor(o));
             lua.SetMetaTable(-2);
             lua.RawGetInteger(RegistryIndex, cacheRef);
             lua.PushCopy(-2);
@@ -420,8 +404,7 @@ return H
         static int ObjectToString(IntPtr L)
         {
             Lua lua = Lua.FromIntPtr(L);
-            object o = FromState(L).GetObject(lua, 1);
-            PushString(lua, o == null ? "nil" : o.ToString());
+            PushString(lua, FromState(L).GetObject(lua, 1).ToString());
             return 1;
         }
 
@@ -433,7 +416,7 @@ return H
             Array array = (Array)FromState(L).GetObject(lua, 1);
             if (lua.Type(2) == LuaType.Number)
             {
-                LuaScriptMgr.PushVarObject(L, array.GetValue((int)lua.ToNumber(2)));
+                LuaScriptMgr.Push(L, array.GetValue((int)lua.ToNumber(2)));
                 return 1;
             }
             if (ToString(lua, 2) == "Length")
@@ -473,7 +456,7 @@ return H
 
         void SetFunction(string name, LuaCSFunction func)
         {
-            PushFunction(lua, func, name);
+            PushFunction(func, name);
             lua.SetField(-2, name);
         }
 
@@ -559,14 +542,11 @@ return H
             foreach (LuaMethod method in methods)
             {
                 PushString(lua, method.name);
-                PushFunction(lua, method.func, method.name);
+                PushFunction(method.func, method.name);
                 lua.RawSet(-3);
             }
             lua.Pop(1);
         }
-
-        // Bindings name these as methods; they go on the instance metatable.
-        static readonly HashSet<string> metamethods = new HashSet<string> { "__eq", "__tostring" };
 
         /// <summary>A class: class table at the path, instance metatable chained to the base type's.</summary>
         public void RegisterClass(string name, Type type, LuaMethod[] methods, LuaField[] fields, Type baseType)
@@ -578,21 +558,19 @@ return H
             foreach (LuaMethod method in methods)
             {
                 PushString(lua, method.name);
-                PushFunction(lua, method.func, method.name);
-                lua.RawSet(metamethods.Contains(method.name) ? -3 : -4);
+                PushFunction(method.func, method.name);
+                // A binding names __eq as a method; it goes on the instance metatable.
+                lua.RawSet(method.name == "__eq" ? -3 : -4);
             }
             lua.GetField(-1, "get");
             lua.GetField(-2, "set");
-            foreach (LuaField field in fields ?? new LuaField[0])
+            foreach (LuaField field in fields)
             {
-                if (field.getter != null)
-                {
-                    PushFunction(lua, field.getter, field.name);
-                    lua.SetField(-3, field.name);
-                }
+                PushFunction(field.getter, field.name);
+                lua.SetField(-3, field.name);
                 if (field.setter != null)
                 {
-                    PushFunction(lua, field.setter, field.name);
+                    PushFunction(field.setter, field.name);
                     lua.SetField(-2, field.name);
                 }
             }
@@ -629,12 +607,12 @@ return H
         /// <summary>An enum: each name other than IntToEnum reads as its value.</summary>
         public void RegisterEnum(string name, Type type, LuaMethod[] methods)
         {
-            RegisterClass(name, type, new LuaMethod[0], null, null);
+            RegisterClass(name, type, new LuaMethod[0], new LuaField[0], null);
             PushPath(name);
             foreach (LuaMethod method in methods)
             {
                 PushString(lua, method.name);
-                PushFunction(lua, method.func, method.name);
+                PushFunction(method.func, method.name);
                 if (method.name != "IntToEnum")
                 {
                     lua.Call(0, 1);

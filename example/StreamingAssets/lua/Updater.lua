@@ -2,4 +2,4 @@
 local game_mgr = SelneRo.GameMgr.instance
 print("Updater.lua runs")
 SelneRo.Util.WriteFile(game_mgr.lua_path .. "Main.lua", SelneRo.Util.ReadFile(game_mgr.lua_stream_path .. "Main.lua"))
-SelneRo.GameMgr.instance:GotoState(10)
+game_mgr:GotoState(10)
