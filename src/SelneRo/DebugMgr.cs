@@ -53,7 +53,10 @@ namespace SelneRo
             {
                 Thread.Sleep(100);
                 double start = in_lua_time;
-                if (start > 0 && start != hooked_time && Util.GetMillisecond() - start > dead_loop_ms)
+                // Only the state this watch was started on is hooked; a state change closes it.
+                GameMgr game = GameMgr.instance;
+                bool watched = game != null && game.lua_mgr != null && game.lua_mgr.L == L;
+                if (watched && start > 0 && start != hooked_time && Util.GetMillisecond() - start > dead_loop_ms)
                 {
                     hooked_time = start;
                     KeraLua.Lua.FromIntPtr(L).SetHook(hook, KeraLua.LuaHookMask.Count, 1);
