@@ -144,22 +144,10 @@ public class AnimMgr : MonoBehaviour
         float angle = 0;
         Tween tween = DOTween.To(() => angle, x =>
         {
-            RotateAround(target, center, axis, x - angle);
+            target.RotateAround(center, axis, x - angle);
             angle = x;
         }, circleRange, duration).SetEase(ease);
         Add(around_list, target, tween, cb);
-    }
-
-    // Transform.RotateAround's work: turns target's position and rotation by angle degrees about
-    // axis through center.
-    static void RotateAround(Transform target, Vector3 center, Vector3 axis, float angle)
-    {
-        float len = System.MathF.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z);
-        float half = angle * System.MathF.PI / 360;
-        float sin = System.MathF.Sin(half) / len;
-        Quaternion q = new Quaternion(axis.x * sin, axis.y * sin, axis.z * sin, System.MathF.Cos(half));
-        target.position = center + q * (target.position - center);
-        target.rotation = q * target.rotation;
     }
 
     public void StopAroundTo(Transform target, bool isComplete)

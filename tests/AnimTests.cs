@@ -246,6 +246,8 @@ anim:AroundTo(ball, {x = 1, y = 0, z = 0}, {x = 0, y = 0, z = 1}, 180, 1, Linear
             }
         }
         Near(new Vector3(-1, 0, 0), ball.position);
+        // The rotation turned with it: half a turn about z.
+        Assert.Equal(1f, ball.rotation.z, 4);
         Assert.Equal(1, Count("around"));
     }
 

@@ -335,6 +335,17 @@ namespace UnityEngine
             rotation = rot;
         }
 
+        /// <summary>Turns position and rotation by angle degrees about axis through point.</summary>
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            float len = MathF.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z);
+            float half = angle * MathF.PI / 360;
+            float sin = MathF.Sin(half) / len;
+            Quaternion q = new Quaternion(axis.x * sin, axis.y * sin, axis.z * sin, MathF.Cos(half));
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+
         static float Div(float a, float b)
         {
             return b == 0f ? 0f : a / b;
