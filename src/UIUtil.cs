@@ -2,12 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 public class UIUtil : MonoBehaviour {
     /// <summary>
-    /// Same 1080-high reference space as ScrollRectOptimize. Viewport y 1.0 always maps to 1080,
+    /// The 1080x1920 design space that SelneRoMask divides by. Viewport y 1.0 always maps to 1920,
     /// whatever the screen height.
     /// </summary>
     public static Vector2 WorldToUIPos(Vector3 world_pos,Camera camera_ui)
     {
-        float baseScreenHeight = 1080;
+        float baseScreenHeight = 1920;
 
         float width = Screen.width;
         float height = Screen.height;

@@ -324,10 +324,12 @@ public class UiTests
     {
         TestLua.Reset();
         GameObject[] icons = OptimizedScroll(true, true, new Rect(-200f, -2200f, 2400f, 2400f),
-            new Vector2(1000f, 0f), new Vector2(0f, -1000f), new Vector2(1000f, -1000f), new Vector2(2000f, -2000f));
-        icons[3].transform.parent.gameObject.AddComponent<LayoutElement>().ignoreLayout = true;
+            new Vector2(1000f, 0f), new Vector2(0f, -1000f), new Vector2(1000f, -1000f), new Vector2(1000f, -2000f), new Vector2(2000f, -2000f));
+        // Each axis keeps its own margin: half the view on x, one and a half views on y.
+        GameObject.Find("view").GetComponent<ScrollRectOptimize>().vertical_optimize_range = 1.5;
+        icons[4].transform.parent.gameObject.AddComponent<LayoutElement>().ignoreLayout = true;
         StandIn.RunFrame();
-        Assert.Equal(new[] { true, true, false, true }, Shown(icons));
+        Assert.Equal(new[] { true, true, true, false, true }, Shown(icons));
     }
 
     // ---- mask, depth, font, audio ----
@@ -356,9 +358,9 @@ public class UiTests
         mask.AddComponent<SelneRoMask>();
         StandIn.RunFrame();
 
-        // UI range x 103.75..503.75, y 440..640 over 1080 by 1920, to -1..1, times the mask's
-        // scale within the canvas (1 / 2).
-        float[] expected = { -0.40394f, -0.03356f, -0.27083f, -0.16667f };
+        // The mask at the centre: UI range x 340..740, y 860..1060 over 1080 by 1920, to -1..1,
+        // times the mask's scale within the canvas (1 / 2), is a window centred on 0.
+        float[] expected = { -0.18519f, 0.18519f, -0.05208f, 0.05208f };
         string[] keys = { "_MinX", "_MaxX", "_MinY", "_MaxY" };
         Material meshInstance = meshRenderer.materials[0];
         for (int i = 0; i < keys.Length; i++)
