@@ -12,8 +12,11 @@ public static class LuaBinder
         DownUpTriggerWrap.Register(L);
         EffectMgrWrap.Register(L);
         EventRegisterWrap.Register(L);
+        EventTriggerListenerWrap.Register(L);
         GameObjTriggerWrap.Register(L);
         Joint2DWrap.Register(L);
+        ListenerMgrWrap.Register(L);
+        OutLogWrap.Register(L);
         SelneRo_GameMgrWrap.Register(L);
         SelneRo_GooglePlayUtilWrap.Register(L);
         SelneRo_IAPWrap.Register(L);

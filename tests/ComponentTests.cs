@@ -18,7 +18,9 @@ public class ComponentTests
     [Fact]
     public void OutLogArchivesPrunesWritesEachLineAndShowsErrorsInLua()
     {
-        GameStartTests.Package(GameStartTests.ToGame, "");
+        GameStartTests.Package(GameStartTests.ToGame, "OutLog.RegisterShowLogFunction(function(text) print('shown: ' .. text) end)\n"
+            + "OutLog.LuaLog('lua log') OutLog.LuaWarn('lua warn') OutLog.LuaError('lua error')\n"
+            + "function Update() error('game fails') end\n");
         string dir = Application.persistentDataPath;
         File.WriteAllText(dir + "/outLog.txt", "last session");
         DateTime last = DateTime.Now.AddDays(-1);
@@ -34,23 +36,14 @@ public class ComponentTests
         Assert.False(File.Exists(dir + "/logs/old.txt"));
         Assert.True(File.Exists(dir + "/logs/recent.txt"));
 
-        LuaScriptMgr mgr = TestLua.Run("function show(text) print('shown: ' .. text) end");
-        OutLog.RegisterShowLogFunction((LuaInterface.LuaFunction)TestLua.Global(mgr, "show"));
-        try
-        {
-            Debug.Log("plain line");
-            Debug.LogError("error line");
-            OutLog.LuaLog("lua log");
-            OutLog.LuaWarn("lua warn");
-            OutLog.LuaError("lua error");
-        }
-        finally
-        {
-            OutLog.RegisterShowLogFunction(null);
-        }
+        // Frame 2 starts the game, whose Update then fails.
+        StandIn.RunFrames(2);
+        Debug.Log("plain line");
+        Debug.LogError("error line");
 
         Assert.True(TestLua.Logged("shown: error line"));
         Assert.True(TestLua.Logged("shown: lua error"));
+        Assert.Contains(TestLua.Log, line => line.StartsWith("shown: ") && line.Contains("game fails"));
         Assert.False(TestLua.Logged("shown: plain line"));
         Assert.False(TestLua.Logged("shown: lua warn"));
         string written;
@@ -153,21 +146,21 @@ public class ComponentTests
         Assert.False(listener.CameraShake("small", hero, true));
         Assert.False(listener.PlaySound(clip, 5f, new Vector3(1f, 2f, 3f), hero));
 
-        LuaScriptMgr mgr = TestLua.Run("hooks = {}\n"
+        LuaScriptMgr mgr = TestLua.Run("local listener = SelneRo.GameMgr.instance.listener_mgr\n"
+            + "hooks = {}\n"
             + "function hooks:shake(kind, obj, important) print('shake', self == hooks, kind, obj == hero, important) end\n"
-            + "function hooks:sound(sound, range, offset, obj) print('sound', sound == clip, range, offset.x + offset.y * 10 + offset.z * 100, obj == hero) end\n",
+            + "function hooks:sound(sound, range, offset, obj) print('sound', sound == clip, range, offset.x + offset.y * 10 + offset.z * 100, obj == hero) end\n"
+            + "listener:RegisterCameraShake(hooks, hooks.shake)\n"
+            + "listener:RegisterPlaySound(hooks, hooks.sound)\n"
+            + "function Unregister() listener:UnregisterCameraShake() listener:UnregisterPlaySound() end\n",
             ("hero", hero), ("clip", clip));
-        LuaInterface.LuaTable hooks = (LuaInterface.LuaTable)TestLua.Global(mgr, "hooks");
-        listener.RegisterCameraShake(hooks, hooks.RawGetFunc("shake"));
-        listener.RegisterPlaySound(hooks, hooks.RawGetFunc("sound"));
 
         Assert.True(listener.CameraShake("small", hero, true));
         Assert.True(TestLua.Logged("shake\ttrue\tsmall\ttrue\ttrue"));
         Assert.True(listener.PlaySound(clip, 5f, new Vector3(1f, 2f, 3f), hero));
         Assert.True(TestLua.Logged("sound\ttrue\t5.0\t321.0\ttrue"));
 
-        listener.UnregisterCameraShake();
-        listener.UnregisterPlaySound();
+        UiTests.CallLua(mgr, "Unregister");
         Assert.False(listener.CameraShake("small", hero, true));
         Assert.False(listener.PlaySound(clip, 5f, new Vector3(1f, 2f, 3f), hero));
     }

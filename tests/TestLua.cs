@@ -25,6 +25,8 @@ static class TestLua
     {
         StandIn.Reset();
         SelneRo.GameMgr.instance = null;
+        // A show function left from an earlier test would belong to a closed Lua state.
+        OutLog.RegisterShowLogFunction(null);
         Log.Clear();
         string dir = Path.Combine(Path.GetTempPath(), "selnero-tests", Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);

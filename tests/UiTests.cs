@@ -41,7 +41,7 @@ public class UiTests
         go.transform.position = new Vector3(540f, 960f, -10f);
     }
 
-    static void CallLua(LuaScriptMgr mgr, string name)
+    internal static void CallLua(LuaScriptMgr mgr, string name)
     {
         KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(mgr.L);
         lua.GetGlobal(name);
@@ -139,22 +139,21 @@ public class UiTests
     {
         TestLua.Reset();
         GameObject go = new GameObject("button");
-        EventTriggerListener listener = go.AddComponent<EventTriggerListener>();
+        go.AddComponent<EventTriggerListener>();
         LuaScriptMgr mgr = TestLua.Run(@"
-            click = DelegateFactory.EventTriggerListener_EventTriggerDelegate(function(obj, data)
+            local listener = EventTriggerListener.Get(target)
+            listener:RegisteEvent('OnClick', DelegateFactory.EventTriggerListener_EventTriggerDelegate(function(obj, data)
                 print('click ' .. tostring(obj == target))
-            end)
-            drag = DelegateFactory.EventTriggerListener_EventTriggerDelegate(function() print('drag') end)", ("target", go));
-        listener.RegisteEvent("OnClick", (EventTriggerListener.EventTriggerDelegate)TestLua.Global(mgr, "click"));
-        listener.RegisteEvent("OnDrag", (EventTriggerListener.EventTriggerDelegate)TestLua.Global(mgr, "drag"));
+            end))
+            listener:RegisteEvent('OnDrag', DelegateFactory.EventTriggerListener_EventTriggerDelegate(function() print('drag') end))
+            function Remove() listener:RemoveAllListeners() end", ("target", go));
 
         Fire(go, ExecuteEvents.pointerClickHandler);
         Fire(go, ExecuteEvents.dragHandler);
         Fire(go, ExecuteEvents.pointerDownHandler);
         Assert.Equal(new[] { "click true", "drag" }, TestLua.Log.ToArray());
-        Assert.Same(listener, EventTriggerListener.Get(go));
 
-        listener.RemoveAllListeners();
+        CallLua(mgr, "Remove");
         Fire(go, ExecuteEvents.pointerClickHandler);
         Fire(go, ExecuteEvents.dragHandler);
         Assert.Equal(2, TestLua.Log.Count);
