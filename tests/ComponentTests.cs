@@ -160,7 +160,7 @@ public class ComponentTests
         Assert.True(listener.PlaySound(clip, 5f, new Vector3(1f, 2f, 3f), hero));
         Assert.True(TestLua.Logged("sound\ttrue\t5.0\t321.0\ttrue"));
 
-        UiTests.CallLua(mgr, "Unregister");
+        TestLua.Call(mgr, "Unregister");
         Assert.False(listener.CameraShake("small", hero, true));
         Assert.False(listener.PlaySound(clip, 5f, new Vector3(1f, 2f, 3f), hero));
     }

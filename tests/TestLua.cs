@@ -57,6 +57,12 @@ static class TestLua
         return value;
     }
 
+    /// <summary>Calls the script's global function by name.</summary>
+    public static void Call(LuaScriptMgr mgr, string name)
+    {
+        ((LuaFunction)Global(mgr, name)).Call();
+    }
+
     public static bool Logged(string text)
     {
         return Log.Exists(line => line.Contains(text));

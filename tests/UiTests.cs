@@ -41,15 +41,6 @@ public class UiTests
         go.transform.position = new Vector3(540f, 960f, -10f);
     }
 
-    internal static void CallLua(LuaScriptMgr mgr, string name)
-    {
-        KeraLua.Lua lua = KeraLua.Lua.FromIntPtr(mgr.L);
-        lua.GetGlobal(name);
-        LuaFunction func = LuaScriptMgr.GetLuaFunction(mgr.L, -1);
-        lua.Pop(1);
-        func.Call();
-    }
-
     static int Count(string line)
     {
         return TestLua.Log.FindAll(l => l == line).Count;
@@ -98,7 +89,7 @@ public class UiTests
             Assert.Equal(1, Count(line));
         }
 
-        CallLua(mgr, "Unregiste");
+        TestLua.Call(mgr, "Unregiste");
         input.text = "x";
         input.text = "abc";
         input.onEndEdit.Invoke("abc");
@@ -153,7 +144,7 @@ public class UiTests
         Fire(go, ExecuteEvents.pointerDownHandler);
         Assert.Equal(new[] { "click true", "drag" }, TestLua.Log.ToArray());
 
-        CallLua(mgr, "Remove");
+        TestLua.Call(mgr, "Remove");
         Fire(go, ExecuteEvents.pointerClickHandler);
         Fire(go, ExecuteEvents.dragHandler);
         Assert.Equal(2, TestLua.Log.Count);
@@ -176,7 +167,7 @@ public class UiTests
         Fire(go, ExecuteEvents.pointerEnterHandler);
         Assert.Equal(new[] { "down", "up 2" }, TestLua.Log.ToArray());
 
-        CallLua(mgr, "Remove");
+        TestLua.Call(mgr, "Remove");
         Fire(go, ExecuteEvents.pointerDownHandler);
         Fire(go, ExecuteEvents.pointerUpHandler);
         Assert.Equal(2, TestLua.Log.Count);
