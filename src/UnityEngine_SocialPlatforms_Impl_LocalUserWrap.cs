@@ -142,12 +142,21 @@ public class UnityEngine_SocialPlatforms_Impl_LocalUserWrap
 		int count = LuaDLL.lua_gettop(L);
 
 		// Two overloads are told apart only by the callback's delegate type. The (success,
-		// message) form is tried first. A second argument that matches neither form falls through
-		// to the error.
+		// message) form is tried first, and a Lua function is wrapped into it. A second argument
+		// that matches neither form falls through to the error.
 		if (count == 2 && LuaScriptMgr.CheckTypes(L, 1, typeof(LocalUser), typeof(Action<bool, string>)))
 		{
 			LocalUser obj = (LocalUser)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.Impl.LocalUser");
-			Action<bool, string> callback = (Action<bool, string>)LuaScriptMgr.GetLuaObject(L, 2);
+			Action<bool, string> callback = null;
+			if (LuaDLL.lua_type(L, 2) != LuaTypes.LUA_TFUNCTION)
+			{
+				callback = (Action<bool, string>)LuaScriptMgr.GetLuaObject(L, 2);
+			}
+			else
+			{
+				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
+				callback = (success, message) => func.Call(success, message);
+			}
 			obj.Authenticate(callback);
 			return 0;
 		}
@@ -169,7 +178,16 @@ public class UnityEngine_SocialPlatforms_Impl_LocalUserWrap
 		// Exactly two stack slots are required: the LocalUser as self, then the callback.
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		LocalUser obj = (LocalUser)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.Impl.LocalUser");
-		Action<bool> callback = (Action<bool>)LuaScriptMgr.GetNetObject(L, 2, typeof(Action<bool>));
+		Action<bool> callback = null;
+		if (LuaDLL.lua_type(L, 2) != LuaTypes.LUA_TFUNCTION)
+		{
+			callback = (Action<bool>)LuaScriptMgr.GetNetObject(L, 2, typeof(Action<bool>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
+			callback = success => func.Call(success);
+		}
 		obj.LoadFriends(callback);
 		return 0;
 	}

@@ -57,6 +57,8 @@ public class LuaBindingTests
             local user = UnityEngine.SocialPlatforms.Impl.LocalUser.New()
             user:Authenticate(two)
             user:Authenticate(one)
+            user:Authenticate(function(ok, error) print('lua auth', ok, error) end)
+            user:LoadFriends(function(ok) print('lua friends', ok) end)
         ", ("one", one), ("two", two));
 
         Assert.True(TestLua.Logged("none\tnil"));
@@ -64,6 +66,9 @@ public class LuaBindingTests
         Assert.True(TestLua.Logged("five\tbob (id8, Playing)\ttrue"));
         Assert.True(TestLua.Logged("one arg\tfalse\tinvalid arguments to method: UnityEngine.SocialPlatforms.Impl.UserProfile.New"));
         Assert.Equal(new[] { "two True", "one True" }, calls);
+        // A Lua function takes the (success, message) form.
+        Assert.True(TestLua.Logged("lua auth\ttrue\tnil"));
+        Assert.True(TestLua.Logged("lua friends\ttrue"));
     }
 
     [Fact]

@@ -415,7 +415,7 @@ public partial class LuaScriptMgr
         }
     }
 
-    /// <summary>True when each value from begin on fits its type (a null type fits anything).</summary>
+    /// <summary>True when each value from begin on fits its type (a null type fits anything; a Lua function fits a delegate type, which the binding wraps it into).</summary>
     public static bool CheckTypes(IntPtr L, int begin, params Type[] types)
     {
         for (int i = 0; i < types.Length; i++)
@@ -448,7 +448,7 @@ public partial class LuaScriptMgr
             case KeraLua.LuaType.Table:
                 return t == typeof(LuaTable);
             case KeraLua.LuaType.Function:
-                return t == typeof(LuaFunction);
+                return t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
             case KeraLua.LuaType.UserData:
                 return t.IsInstanceOfType(GetLuaObject(L, index));
         }
