@@ -74,6 +74,7 @@ public class OutLog : MonoBehaviour
     private void OnDestroy()
     {
         Debug.Log("OutLog Finish");
+        Application.logMessageReceived -= HandleLog;
         writer.Close();
     }
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -30,7 +31,7 @@ public class ComponentTests
         File.SetLastWriteTime(dir + "/logs/old.txt", DateTime.Now.AddDays(-11));
         File.WriteAllText(dir + "/logs/recent.txt", "");
         File.SetLastWriteTime(dir + "/logs/recent.txt", DateTime.Now.AddDays(-9));
-        GameStartTests.Start();
+        OutLog outLog = GameStartTests.Start().out_log;
 
         Assert.Equal("last session", File.ReadAllText(dir + "/logs/SelneRoLog_" + last.ToString("yyyy-MM-dd_HH-mm-ss") + ".txt"));
         Assert.False(File.Exists(dir + "/logs/old.txt"));
@@ -55,6 +56,11 @@ public class ComponentTests
         {
             Assert.Contains(line, written);
         }
+
+        // Destroyed, it no longer takes the engine's log lines.
+        Object.DestroyImmediate(outLog, false);
+        Delegate handlers = (Delegate)typeof(Application).GetField("logMessageReceived", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        Assert.DoesNotContain(handlers.GetInvocationList(), handler => ReferenceEquals(handler.Target, outLog));
     }
 
     /// <summary>Duration 1 s and destroy_delay 1 s; a frame is 1/30 s.</summary>
