@@ -11,6 +11,8 @@ public class ScrollRectEx : ScrollRect
 	[SerializeField]
 	public GameObject[] scroll_together_array;
 	private ScrollViewExParam ex_param_comp;
+	// Set while this view forwards an event, so views that list each other pass it on only once.
+	private bool passing_event;
 
 	protected override void Awake()
 	{
@@ -54,10 +56,11 @@ public class ScrollRectEx : ScrollRect
 
 	public void ScrollViewPassEvent<T>(PointerEventData eventData, ExecuteEvents.EventFunction<T> function, GameObject[] game_obj_array) where T : IEventSystemHandler
 	{
-		if (game_obj_array == null)
+		if (game_obj_array == null || passing_event)
 		{
 			return;
 		}
+		passing_event = true;
 
 		foreach (var game_obj in game_obj_array)
 		{
@@ -68,6 +71,7 @@ public class ScrollRectEx : ScrollRect
 				PassEvent<T>(eventData, function, game_obj);
 			}
 		}
+		passing_event = false;
 	}
 
 	public void PassEvent<T>(PointerEventData data, ExecuteEvents.EventFunction<T> function, GameObject target) where T : IEventSystemHandler

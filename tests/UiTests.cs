@@ -231,6 +231,20 @@ public class UiTests
         ExecuteEvents.Execute(main, data, ExecuteEvents.dragHandler);
         Assert.Equal(-300f, linkedRect.content.position.x);
         Assert.Equal(-300f, mainRect.content.position.x);
+
+        // Two views that list each other pass a drag on once, not back and forth.
+        GameObject other = UiObject("other", null, 0f, 0f, rect);
+        other.AddComponent<ScrollViewExParam>().scroll_together_array = new[] { main };
+        ScrollRectEx otherRect = other.AddComponent<ScrollRectEx>();
+        otherRect.content = (RectTransform)UiObject("content", other.transform, 0f, 0f, rect).transform;
+        StandIn.RunFrame();
+        mainRect.scroll_together_array = new[] { other };
+        data.position = new Vector2();
+        ExecuteEvents.Execute(other, data, ExecuteEvents.beginDragHandler);
+        data.position = new Vector2(100f, 0f);
+        ExecuteEvents.Execute(other, data, ExecuteEvents.dragHandler);
+        Assert.Equal(100f, otherRect.content.position.x);
+        Assert.Equal(-200f, mainRect.content.position.x);
     }
 
     /// <summary>
