@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using SelneRo;
 using UnityEngine;
@@ -87,10 +88,20 @@ SelneRo.SDK.Instance:CatchError('{""code"":3}')");
     public void CallLuaFuncBuildsTheJsonOfItsDictionary()
     {
         TestLua.Reset();
-        var dic = new Dictionary<string, object> { { "count", 3 }, { "rate", 1.5f }, { "first", true }, { "name", "gem" } };
-        TestLua.Run(Receiver + "SelneRo.SDK.Instance:CallLuaFunc('shop.OnBuy', dic, 'extra')", ("dic", dic));
+        var dic = new Dictionary<string, object> { { "count", 3 }, { "rate", 1.5f }, { "first", true }, { "name", "\"big\" gem\\1" } };
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        try
+        {
+            // A decimal-comma locale still writes JSON numbers with a point.
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            TestLua.Run(Receiver + "SelneRo.SDK.Instance:CallLuaFunc('shop.OnBuy', dic, 'extra')", ("dic", dic));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
 
-        Assert.Equal(new[] { "RecvFromSDK {\"func_name\":\"shop.OnBuy\",\"param\":{\"count\":3,\"rate\":1.5,\"first\":true,\"name\":\"gem\"}} extra nil" }, Received());
+        Assert.Equal(new[] { "RecvFromSDK {\"func_name\":\"shop.OnBuy\",\"param\":{\"count\":3,\"rate\":1.5,\"first\":true,\"name\":\"\\\"big\\\" gem\\\\1\"}} extra nil" }, Received());
     }
 
     [Fact]

@@ -182,7 +182,10 @@ namespace SelneRo
             AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject jo = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
 
-            bool ret = jo.Call<bool>("runOnUiThread", new AndroidJavaRunnable(delegate(){
+            // runOnUiThread returns nothing: it only posts the check, which runs later on the UI
+            // thread, so its answer can't be returned here and false stands for not known.
+            bool ret = false;
+            jo.Call("runOnUiThread", new AndroidJavaRunnable(delegate(){
                 jo.Call(func_name);
             }));
 
@@ -345,7 +348,7 @@ namespace SelneRo
                 string temp;
                 if(type.Contains("Int") || type.Contains("Single") || type.Contains("Double") || type.Contains("Float"))
                 {
-                    temp = elem.Value.ToString();
+                    temp = Convert.ToString(elem.Value, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 else if(type.Contains("Boolean"))
                 {
@@ -353,7 +356,7 @@ namespace SelneRo
                 }
                 else
                 {
-                    temp = "\"" + elem.Value + "\"";
+                    temp = "\"" + elem.Value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
                 }
 
                 param = param + ":"+ temp;
