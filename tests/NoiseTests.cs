@@ -110,6 +110,9 @@ public class NoiseTests
         }
         Complex[] spectrum = FreqAnalyzer.FFT(x, false);
         Assert.InRange((spectrum[0] - sum).Magnitude, 0, 1e-9);
+        // Without n, adjust_fft2 transforms all the input.
+        Complex[] adjusted = MathUtil.adjust_fft2(Array.ConvertAll(x, v => v.Real), Array.ConvertAll(x, v => v.Imaginary));
+        Assert.Equal(spectrum, adjusted);
         Complex[] back = FreqAnalyzer.FFT(spectrum, true);
         for (int i = 0; i < x.Length; i++)
         {

@@ -413,11 +413,12 @@ namespace SelneRo
 		
 		/// <summary>
 		/// array2 must be at least as long as array1. The data is truncated or zero-padded to n
-		/// points before the transform.
+		/// points before the transform; n = 0 keeps the input length.
 		/// </summary>
 		public static Complex[] adjust_fft2(double[] array1, double[] array2, int n=0)
 		{	
 			int size = array1.Length;
+			n = n == 0 ? size : n;
 			Complex[] array3 = new Complex[size];			
 			Complex[] array4 = new Complex[n];	
 			int i = 0;		
