@@ -313,6 +313,7 @@ namespace SelneRo {
                         UnityEngine.Debug.LogError("get " + from + " fail: " + www.error);
                         // A failed read writes no file, so the next launch tries again. The caller
                         // is not told about the failure.
+                        www.Dispose();
                         yield break;
                     }
                     File.WriteAllBytes(to, www.bytes);
