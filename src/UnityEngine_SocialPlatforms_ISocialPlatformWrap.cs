@@ -96,7 +96,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
 		string[] arg0 = LuaScriptMgr.GetArrayString(L, 2);
-		System.Action<UnityEngine.SocialPlatforms.IUserProfile[]> arg1 = (System.Action<UnityEngine.SocialPlatforms.IUserProfile[]>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Action<UnityEngine.SocialPlatforms.IUserProfile[]>));
+		System.Action<UnityEngine.SocialPlatforms.IUserProfile[]> arg1 = null;
+		if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
+		{
+			arg1 = (System.Action<UnityEngine.SocialPlatforms.IUserProfile[]>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Action<UnityEngine.SocialPlatforms.IUserProfile[]>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+			arg1 = users => func.Call((object)users);
+		}
 		obj.LoadUsers(arg0,arg1);
 		return 0;
 	}
@@ -110,7 +119,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 		UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
 		string arg0 = LuaScriptMgr.GetLuaString(L, 2);
 		double arg1 = LuaScriptMgr.GetNumber(L, 3);
-		System.Action<System.Boolean> arg2 = (System.Action<System.Boolean>)LuaScriptMgr.GetNetObject(L, 4, typeof(System.Action<System.Boolean>));
+		System.Action<System.Boolean> arg2 = null;
+		if (LuaDLL.lua_type(L, 4) != LuaTypes.LUA_TFUNCTION)
+		{
+			arg2 = (System.Action<System.Boolean>)LuaScriptMgr.GetNetObject(L, 4, typeof(System.Action<System.Boolean>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 4);
+			arg2 = success => func.Call(success);
+		}
 		obj.ReportProgress(arg0,arg1,arg2);
 		return 0;
 	}
@@ -120,7 +138,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
-		System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]> arg0 = (System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>));
+		System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]> arg0 = null;
+		if (LuaDLL.lua_type(L, 2) != LuaTypes.LUA_TFUNCTION)
+		{
+			arg0 = (System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Action<UnityEngine.SocialPlatforms.IAchievementDescription[]>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
+			arg0 = descriptions => func.Call((object)descriptions);
+		}
 		obj.LoadAchievementDescriptions(arg0);
 		return 0;
 	}
@@ -130,7 +157,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 	{
 		LuaScriptMgr.CheckArgsCount(L, 2);
 		UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
-		System.Action<UnityEngine.SocialPlatforms.IAchievement[]> arg0 = (System.Action<UnityEngine.SocialPlatforms.IAchievement[]>)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Action<UnityEngine.SocialPlatforms.IAchievement[]>));
+		System.Action<UnityEngine.SocialPlatforms.IAchievement[]> arg0 = null;
+		if (LuaDLL.lua_type(L, 2) != LuaTypes.LUA_TFUNCTION)
+		{
+			arg0 = (System.Action<UnityEngine.SocialPlatforms.IAchievement[]>)LuaScriptMgr.GetNetObject(L, 2, typeof(System.Action<UnityEngine.SocialPlatforms.IAchievement[]>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 2);
+			arg0 = achievements => func.Call((object)achievements);
+		}
 		obj.LoadAchievements(arg0);
 		return 0;
 	}
@@ -154,7 +190,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 		// reported as 12.
 		long arg0 = (long)LuaScriptMgr.GetNumber(L, 2);
 		string arg1 = LuaScriptMgr.GetLuaString(L, 3);
-		System.Action<System.Boolean> arg2 = (System.Action<System.Boolean>)LuaScriptMgr.GetNetObject(L, 4, typeof(System.Action<System.Boolean>));
+		System.Action<System.Boolean> arg2 = null;
+		if (LuaDLL.lua_type(L, 4) != LuaTypes.LUA_TFUNCTION)
+		{
+			arg2 = (System.Action<System.Boolean>)LuaScriptMgr.GetNetObject(L, 4, typeof(System.Action<System.Boolean>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 4);
+			arg2 = success => func.Call(success);
+		}
 		obj.ReportScore(arg0,arg1,arg2);
 		return 0;
 	}
@@ -171,7 +216,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 		{
 			UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
 			UnityEngine.SocialPlatforms.ILeaderboard arg0 = (UnityEngine.SocialPlatforms.ILeaderboard)LuaScriptMgr.GetLuaObject(L, 2);
-			System.Action<System.Boolean> arg1 = (System.Action<System.Boolean>)LuaScriptMgr.GetLuaObject(L, 3);
+			System.Action<System.Boolean> arg1 = null;
+			if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
+			{
+				arg1 = (System.Action<System.Boolean>)LuaScriptMgr.GetLuaObject(L, 3);
+			}
+			else
+			{
+				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+				arg1 = success => func.Call(success);
+			}
 			obj.LoadScores(arg0,arg1);
 			return 0;
 		}
@@ -179,7 +233,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 		{
 			UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
 			string arg0 = LuaScriptMgr.GetString(L, 2);
-			System.Action<UnityEngine.SocialPlatforms.IScore[]> arg1 = (System.Action<UnityEngine.SocialPlatforms.IScore[]>)LuaScriptMgr.GetLuaObject(L, 3);
+			System.Action<UnityEngine.SocialPlatforms.IScore[]> arg1 = null;
+			if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
+			{
+				arg1 = (System.Action<UnityEngine.SocialPlatforms.IScore[]>)LuaScriptMgr.GetLuaObject(L, 3);
+			}
+			else
+			{
+				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+				arg1 = scores => func.Call((object)scores);
+			}
 			obj.LoadScores(arg0,arg1);
 			return 0;
 		}
@@ -227,14 +290,23 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 	private static int Authenticate(IntPtr L)
 	{
 		// The overloads differ only in the callback's type, (bool, string) or (bool). The
-		// two-argument form is tried first.
+		// two-argument form is tried first, and a Lua function is wrapped into it.
 		int count = LuaDLL.lua_gettop(L);
 
 		if (count == 3 && LuaScriptMgr.CheckTypes(L, 1, typeof(UnityEngine.SocialPlatforms.ISocialPlatform),typeof(UnityEngine.SocialPlatforms.ILocalUser),typeof(System.Action<System.Boolean, System.String>)))
 		{
 			UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
 			UnityEngine.SocialPlatforms.ILocalUser arg0 = (UnityEngine.SocialPlatforms.ILocalUser)LuaScriptMgr.GetLuaObject(L, 2);
-			System.Action<System.Boolean, System.String> arg1 = (System.Action<System.Boolean, System.String>)LuaScriptMgr.GetLuaObject(L, 3);
+			System.Action<System.Boolean, System.String> arg1 = null;
+			if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
+			{
+				arg1 = (System.Action<System.Boolean, System.String>)LuaScriptMgr.GetLuaObject(L, 3);
+			}
+			else
+			{
+				LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+				arg1 = (success, message) => func.Call(success, message);
+			}
 			obj.Authenticate(arg0,arg1);
 			return 0;
 		}
@@ -264,7 +336,16 @@ public class UnityEngine_SocialPlatforms_ISocialPlatformWrap
 		LuaScriptMgr.CheckArgsCount(L, 3);
 		UnityEngine.SocialPlatforms.ISocialPlatform obj = (UnityEngine.SocialPlatforms.ISocialPlatform)LuaScriptMgr.GetNetObjectSelf(L, 1, "UnityEngine.SocialPlatforms.ISocialPlatform");
 		UnityEngine.SocialPlatforms.ILocalUser arg0 = (UnityEngine.SocialPlatforms.ILocalUser)LuaScriptMgr.GetNetObject(L, 2, typeof(UnityEngine.SocialPlatforms.ILocalUser));
-		System.Action<System.Boolean> arg1 = (System.Action<System.Boolean>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Action<System.Boolean>));
+		System.Action<System.Boolean> arg1 = null;
+		if (LuaDLL.lua_type(L, 3) != LuaTypes.LUA_TFUNCTION)
+		{
+			arg1 = (System.Action<System.Boolean>)LuaScriptMgr.GetNetObject(L, 3, typeof(System.Action<System.Boolean>));
+		}
+		else
+		{
+			LuaFunction func = LuaScriptMgr.GetLuaFunction(L, 3);
+			arg1 = success => func.Call(success);
+		}
 		obj.LoadFriends(arg0,arg1);
 		return 0;
 	}

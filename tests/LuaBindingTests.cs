@@ -72,6 +72,28 @@ public class LuaBindingTests
     }
 
     [Fact]
+    public void PlatformCallbacksGivenAsLuaFunctionsReceiveThePlatformsResult()
+    {
+        TestLua.Reset();
+        Social.Active = new Local();
+
+        TestLua.Run(@"
+            platform:Authenticate(platform.localUser, function(ok, error) print('auth', ok, error) end)
+            platform:ReportScore(42, 'board', function(ok) print('report', ok) end)
+            platform:LoadScores('board', function(scores) print('scores', scores.Length) end)
+            platform:LoadScores(platform:CreateLeaderboard(), function(ok) print('board', ok) end)
+            print('no callback', pcall(platform.Authenticate, platform, platform.localUser))
+        ", ("platform", Social.Active));
+
+        Assert.True(TestLua.Logged("auth\ttrue\tnil"));
+        Assert.True(Social.localUser.authenticated);
+        Assert.True(TestLua.Logged("report\ttrue"));
+        Assert.True(TestLua.Logged("scores\t1"));
+        Assert.True(TestLua.Logged("board\ttrue"));
+        Assert.True(TestLua.Logged("no callback\tfalse\tinvalid arguments to method: UnityEngine.SocialPlatforms.ISocialPlatform.Authenticate"));
+    }
+
+    [Fact]
     public void EnumsReadAsValuesAndIntToEnumTruncates()
     {
         TestLua.Reset();
