@@ -8,8 +8,8 @@ using UnityEngine.SocialPlatforms;
 using Xunit;
 
 /// <summary>
-/// Job 7 (SDK bridge), 8 (in-app purchase) and 9 (Game Center, Google Play Games), run from Lua
-/// through the wraps over the services' stand-ins.
+/// The SDK bridge, in-app purchase, Game Center and Google Play Games, run from Lua through the
+/// wraps over the services' stand-ins.
 /// </summary>
 public class SdkTests
 {

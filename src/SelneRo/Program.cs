@@ -17,7 +17,7 @@ namespace SelneRo
         private static int framerate;
         private static int samples;
         private static int nfr;
-        private static int _len_1;
+        private static int len_ms;
         private static int PERC1;
         private static int thres;
         private static int expnt;
@@ -26,14 +26,14 @@ namespace SelneRo
         private static int max_len;
         private static AudioClip clip;
 
-        public static void RecordParam(int max_len_x, float[] data_x, int framerate_x, int samples_x, int nfr_x, int _len_1_x, int PERC1_x, int thres_x, int expnt_x, double beta1_x, double g_x)
+        public static void RecordParam(int max_len_x, float[] data_x, int framerate_x, int samples_x, int nfr_x, int len_ms_x, int PERC1_x, int thres_x, int expnt_x, double beta1_x, double g_x)
         {
             max_len = max_len_x;
             data = data_x;
             framerate = framerate_x;
             samples = samples_x;
             nfr = nfr_x;
-            _len_1 = _len_1_x;
+            len_ms = len_ms_x;
             PERC1 = PERC1_x;
             thres = thres_x;
             expnt = expnt_x;
@@ -172,7 +172,7 @@ namespace SelneRo
         /// Spectral subtraction: the first nfr frames of len_t samples are taken as noise only,
         /// then overlapping frames are processed with hop len_n and overlap-added into the result.
         /// </summary>
-        public static double[] ReduceNoise(double[] data, int framerate, int samples, int nfr, int _len_1, int PERC1, int thres, int expnt, double beta1, double g)
+        public static double[] ReduceNoise(double[] data, int framerate, int samples, int nfr, int len_ms, int PERC1, int thres, int expnt, double beta1, double g)
 
         {
             int curTime = GetCurTime();
@@ -182,7 +182,7 @@ namespace SelneRo
             int wav_sample = xd.Length;
             // Frame length in samples from milliseconds, e.g. 20 ms at 16000 Hz gives 320; PERC is
             // the overlap percent, so 50 gives len_s 160 and hop len_n 160.
-            int len_t = _len_1 * fs / 1000;
+            int len_t = len_ms * fs / 1000;
             int PERC = PERC1;
             int len_s = len_t * PERC / 100;
             int len_n = len_t - len_s;
@@ -222,7 +222,7 @@ namespace SelneRo
             double[] oM0 = new double[len_s];
             // Output length is whole hops minus one, so the tail shorter than a hop is dropped.
             double[] x_outl = new double[((xd.Length / len_n) - 1) * len_n];
-            int en_index = ((int)(xd.Length / len_n)) - 1;
+            int en_index = (xd.Length / len_n) - 1;
             for (int x = 0; x < en_index; ++x)
             {
 
@@ -320,8 +320,7 @@ namespace SelneRo
 
                     k = k + len_n;
             }
-             var xxx = MathUtil.array_multi(x_outl, win_gain);
-            return xxx;
+            return MathUtil.array_multi(x_outl, win_gain);
         }
 
 
