@@ -280,7 +280,7 @@ namespace SelneRo
 			{
 				for(int i=0; i < array1.Length; ++i)
 				{
-					array2[i] = (double)Math.Sqrt(array1[i]);
+					array2[i] = Math.Sqrt(array1[i]);
 				}		
 			}			
 			else
@@ -434,7 +434,6 @@ namespace SelneRo
 			}
 			
 			Complex[] res_fft = FreqAnalyzer.FFT(array4, false);
-			Complex[] res_fft_fft = FreqAnalyzer.FFT(res_fft, false);	
 			
 			return res_fft;
 		}

@@ -184,12 +184,11 @@ namespace SelneRo
 
             // runOnUiThread returns nothing: it only posts the check, which runs later on the UI
             // thread, so its answer can't be returned here and false stands for not known.
-            bool ret = false;
             jo.Call("runOnUiThread", new AndroidJavaRunnable(delegate(){
                 jo.Call(func_name);
             }));
 
-            return ret;
+            return false;
         }
 
         #endregion android
